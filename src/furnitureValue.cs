@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class furnitureValue : MonoBehaviour {
+
+	public bool bed;
+
+	/// <summary>
+	/// A bed is removed from the scene until story reaches 2.
+	/// </summary>
+	void Start () {
+		if(bed){
+			if (PlayerPrefs.GetInt ("story") < 2) {
+				Destroy (gameObject);
+			}
+		}
+	}
+
+	void Update () {
+	
+	}
+}
