@@ -85,8 +85,8 @@ public class bank : MonoBehaviour {
 				if(gameConfig.money-loan >= 0)
 				{
 					gameConfig.money = gameConfig.money - loan;
-					// The saved loan is cleared but the loan field keeps its old value until the
-					// scene reloads.
+					// The debt is cleared on screen and in the save.
+					loan = 0;
 					PlayerPrefs.SetInt("loan",0);
 					PlayerPrefs.SetInt("money",gameConfig.money);
 				}

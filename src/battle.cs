@@ -312,6 +312,7 @@ nextTime = Time.time + shakeSpeed;
 	damegeValue = 1;
 	if(monsterHP <= 0) {
 	SendMessage("playerWin");
+	battleWin();
 	playerConfig.eventId.Add(eventId);
 	playerConfig.eventIdThen = eventId;
 	monsterHP = 0;

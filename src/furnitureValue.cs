@@ -15,6 +15,15 @@ public class furnitureValue : MonoBehaviour {
 		}
 	}
 
+	/// <summary>
+	/// Tapping the bed sleeps through the night (topUI sits on the Main Camera).
+	/// </summary>
+	void OnMouseUpAsButton () {
+		if(bed){
+			Camera.main.SendMessage("sleep");
+		}
+	}
+
 	void Update () {
 	
 	}

@@ -128,8 +128,8 @@ public class market : MonoBehaviour {
 					items.id(int.Parse(s[selectionGridInt]));
 					sellID = s[selectionGridInt];
 					
-					// The payout uses the rate left over from the last loadWeapon row, not
-					// necessarily the rate of the sold item.
+					// The payout uses the sold item's own rate, the one its row shows.
+					gains_count(sellID);
 					PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money")+(int)(items.sell*rate));
 					
 					//单独处理

@@ -313,7 +313,7 @@ public class story1 : MonoBehaviour {
 		if (tmp[0] == "中年男人" || tmp[0] == "郭巴") {
 			GUI.Label(new Rect(0 * m_fScaleWidth, 80 * m_fScaleWidth, 800 * m_fScaleWidth, 800 * m_fScaleHeight), new GUIContent(character[2]));
 		}
-		if (tmp[0] == "木匠老板" || tmp[0] == "欧克斯") {
+		if (tmp[0] == "木匠" || tmp[0] == "欧克斯") {
 			GUI.Label(new Rect(0 * m_fScaleWidth, 80 * m_fScaleWidth, 800 * m_fScaleWidth, 800 * m_fScaleHeight), new GUIContent(character[3]));
 		}
 		if(tmp[0] == "艾德"){
