@@ -50,6 +50,8 @@ public abstract class play {
 
 	protected static bool shown(string text) { return GUI.drawn.Any(d => d.text == text); }
 
+	protected static bool showing(string start) { return GUI.drawn.Any(d => d.text.StartsWith(start)); }
+
 	/// <summary>Clicks the middle of the control last drawn with this text.</summary>
 	protected static void click(string text) {
 		var found = GUI.drawn.Where(d => d.text == text).ToList();
@@ -57,6 +59,13 @@ public abstract class play {
 		var r = found[0].rect;
 		player.command("click " + (r.x + r.width / 2) + " " + (r.y + r.height / 2));
 	}
+
+	/// <summary>Clicks the middle of the screen, a little at a time, until a scene loads.</summary>
+	protected void clickThrough(int most = 400) {
+		for (int n = 0; n < most && !log.Exists(l => l.StartsWith("scene: ")); n++) run("click 480 270", "wait 0.05");
+	}
+
+	protected bool loaded(string scene) { return log.Contains("scene: " + scene); }
 
 	protected static T script<T>() where T : Component {
 		return Engine.objects.SelectMany(o => o.Components).OfType<T>().First();

@@ -45,7 +45,7 @@ namespace UnityEngine
 		/// <summary>One frame: new components' Awake and Start, every Update, the coroutines, every OnGUI, then destroys and a scene load.</summary>
 		public static void Frame()
 		{
-			if (frameCount > 0) Time.time += frameTime;
+			Time.time += frameTime;
 			frameCount++;
 			var fresh = Behaviours().Where(b => !b.started).ToList();
 			foreach (var b in fresh) if (!b.awoken) { b.awoken = true; Call(b, "Awake", null); }
