@@ -40,6 +40,16 @@ public abstract class play {
 		}
 	}
 
+	/// <summary>The HUD's scripts on the Main Camera, as in the game.</summary>
+	protected const string camera = "camera=topUI,playerConfig,cameraFade";
+
+	/// <summary>A save some way into the story, like example/save.prefs.</summary>
+	protected static void town() {
+		save(("story", 9), ("level", 5), ("exp", 40), ("money", 8000), ("Vit", 18), ("mood", 0f), ("daily", "1#4#12"),
+			("rentDay", 5), ("weapon", "1#4#2#"), ("wear", "1#1"), ("material", "2#1#0#3#4#0#0#0#0#0#0#0#0#"),
+			("drug", "3#1#0#2#1#0#"), ("buyWood", "0"), ("star", 2));
+	}
+
 	protected static void start(string scene, params string[] objects) { player.start(scene, objects); }
 
 	protected static void run(params string[] commands) {
