@@ -43,13 +43,14 @@ public class player {
 		add(objects);
 	}
 
-	/// <summary>Each OBJECT is [name=]Script[,Script...]; the name camera puts the scripts on the Main Camera.</summary>
+	/// <summary>Each OBJECT is [name=]Script[,Script...], tagged with its name (the tags the scripts
+	/// compare: Player, material, no_road); the name camera puts the scripts on the Main Camera.</summary>
 	public static void add(params string[] objects) {
 		foreach (var spec in objects) {
 			var parts = spec.Split('=');
 			var scripts = parts[parts.Length - 1].Split(',');
 			string name = parts.Length > 1 ? parts[0] : scripts[0];
-			var go = name == "camera" ? Camera.main.gameObject : Engine.Find(name) ?? new GameObject(name);
+			var go = name == "camera" ? Camera.main.gameObject : Engine.Find(name) ?? new GameObject(name) { tag = name };
 			foreach (var script in scripts) {
 				var type = game.GetType(script) ?? throw new ArgumentException("no script " + script);
 				fill(go.AddComponent(type));
@@ -126,6 +127,9 @@ public class player {
 				Input.SetMouse(num(w[3]), num(w[4]), false); frames(0);
 				break;
 			}
+			case "key" when w[2] == "down" || w[2] == "up":
+				Input.SetKey(w[1], w[2] == "down"); frames(0);
+				break;
 			case "key":
 				Input.SetKey(w[1], true); frames(num(w[2]));
 				Input.SetKey(w[1], false); frames(0);
