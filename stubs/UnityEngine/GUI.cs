@@ -1,6 +1,6 @@
 // A stand-in of the game engine, not the engine: the immediate-mode GUI. Each control records what it
 // draws this frame (kind, screen rectangle, text); a mouse release inside a control's rectangle is a
-// click, and the first control drawn under the point takes it.
+// click, and the first control drawn under the point takes it. A group clips what lies outside it.
 using System;
 using System.Collections.Generic;
 
@@ -37,8 +37,10 @@ namespace UnityEngine
 	public static class GUI
 	{
 		static GUISkin defaultSkin = new GUISkin(), current = defaultSkin;
-		static readonly Stack<Vector2> groups = new Stack<Vector2>();
+		static readonly Stack<(Vector2, Rect)> groups = new Stack<(Vector2, Rect)>();
 		static Vector2 offset;
+		static Rect clip = Screen();
+		static Rect Screen() { return new Rect(-1e6f, -1e6f, 2e6f, 2e6f); }
 		static bool clickTaken;
 		/// <summary>What the OnGUI calls drew in the last frame, in order.</summary>
 		public static readonly List<Drawn> drawn = new List<Drawn>();
@@ -49,7 +51,7 @@ namespace UnityEngine
 
 		internal static void BeginFrame()
 		{
-			drawn.Clear(); groups.Clear(); offset = Vector2.zero;
+			drawn.Clear(); groups.Clear(); offset = Vector2.zero; clip = Screen();
 			defaultSkin = new GUISkin(); current = defaultSkin;
 			color = new Color(1, 1, 1, 1); depth = 0; clickTaken = false;
 		}
@@ -57,15 +59,22 @@ namespace UnityEngine
 		static Rect Record(string kind, Rect r, string text)
 		{
 			var screen = new Rect(r.x + offset.x, r.y + offset.y, r.width, r.height);
-			drawn.Add(new Drawn { kind = kind, rect = screen, text = text ?? "" });
+			if (Intersect(screen, clip).width > 0 && Intersect(screen, clip).height > 0)
+				drawn.Add(new Drawn { kind = kind, rect = screen, text = text ?? "" });
 			return screen;
 		}
 
-		static Vector2 Pointer { get { return new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y); } }
+		static Rect Intersect(Rect a, Rect b)
+		{
+			float x = Math.Max(a.x, b.x), y = Math.Max(a.y, b.y);
+			return new Rect(x, y, Math.Max(0, Math.Min(a.x + a.width, b.x + b.width) - x), Math.Max(0, Math.Min(a.y + a.height, b.y + b.height) - y));
+		}
+
+		static Vector2 Pointer { get { return new Vector2(Input.mousePosition.x, UnityEngine.Screen.height - Input.mousePosition.y); } }
 
 		static bool Click(Rect screen)
 		{
-			if (clickTaken || !Input.GetMouseButtonUp(0) || !screen.Contains(Pointer)) return false;
+			if (clickTaken || !Input.GetMouseButtonUp(0) || !Intersect(screen, clip).Contains(Pointer)) return false;
 			return clickTaken = true;
 		}
 
@@ -79,17 +88,22 @@ namespace UnityEngine
 		public static bool RepeatButton(Rect position, string text)
 		{
 			var screen = Record("RepeatButton", position, text);
-			if (clickTaken || !Input.GetMouseButton(0) || !screen.Contains(Pointer)) return false;
+			if (clickTaken || !Input.GetMouseButton(0) || !Intersect(screen, clip).Contains(Pointer)) return false;
 			return clickTaken = true;
 		}
 
 		public static void BeginGroup(Rect position)
 		{
-			groups.Push(offset);
+			groups.Push((offset, clip));
 			offset = new Vector2(offset.x + position.x, offset.y + position.y);
+			clip = Intersect(clip, new Rect(offset.x, offset.y, position.width, position.height));
 		}
 
-		public static void EndGroup() { offset = groups.Count > 0 ? groups.Pop() : Vector2.zero; }
+		public static void EndGroup()
+		{
+			if (groups.Count > 0) (offset, clip) = groups.Pop();
+			else { offset = Vector2.zero; clip = Screen(); }
+		}
 
 		/// <summary>Cells laid out in xCount columns; returns the clicked cell, else selected.</summary>
 		public static int SelectionGrid(Rect position, int selected, string[] texts, int xCount)
@@ -114,7 +128,7 @@ namespace UnityEngine
 		public static float VerticalSlider(Rect position, float value, float topValue, float bottomValue)
 		{
 			var screen = Record("VerticalSlider", position, value.ToString());
-			if (clickTaken || !(Input.GetMouseButton(0) || Input.GetMouseButtonUp(0)) || !screen.Contains(Pointer)) return value;
+			if (clickTaken || !(Input.GetMouseButton(0) || Input.GetMouseButtonUp(0)) || !Intersect(screen, clip).Contains(Pointer)) return value;
 			clickTaken = true;
 			return topValue + (Pointer.y - screen.y) / screen.height * (bottomValue - topValue);
 		}
