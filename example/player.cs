@@ -93,6 +93,8 @@ public class player {
 				Engine.Send(b, "OnCollisionStay2D", new Collision2D { gameObject = a });
 			}
 			Engine.Frame();
+			// Frames run as fast as they can, but a request on the network takes real time.
+			if (Engine.waitingOnNetwork) System.Threading.Thread.Sleep((int)(Engine.frameTime * 1000));
 		}
 	}
 
@@ -194,7 +196,9 @@ public class player {
 			var p = o.transform.position;
 			var audio = o.Components.OfType<AudioSource>().FirstOrDefault();
 			var text = o.Components.OfType<GUIText>().FirstOrDefault();
+			var sprite = o.Components.OfType<SpriteRenderer>().FirstOrDefault();
 			Console.WriteLine("object " + o.name + " at " + p + (audio != null && audio.clip != null ? " clip " + audio.clip.name : "")
+				+ (sprite != null ? " sprite " + (sprite.sprite != null ? sprite.sprite.name : "none") + " alpha " + sprite.color.a : "")
 				+ (text != null ? " text " + text.text : "") + " [" + string.Join(",", o.Components.Where(c => !(c is Transform)).Select(c => c.GetType().Name)) + "]");
 		}
 	}

@@ -66,12 +66,8 @@ namespace UnityEngine
 			Input.EndFrame();
 		}
 
-		/// <summary>Runs frames for the given seconds of game time.</summary>
-		public static void Run(float seconds)
-		{
-			int frames = Math.Max(1, (int)Math.Round(seconds / frameTime));
-			for (int i = 0; i < frames && !Application.quitting; i++) Frame();
-		}
+		/// <summary>True while a coroutine waits on a request still on the network, which runs in real time.</summary>
+		public static bool waitingOnNetwork { get { return coroutines.Exists(c => !c.done && c.waitFor is WWW www && !www.isDone); } }
 
 		static IEnumerable<MonoBehaviour> Behaviours()
 		{
