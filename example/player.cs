@@ -197,7 +197,7 @@ public class player {
 			var audio = o.Components.OfType<AudioSource>().FirstOrDefault();
 			var text = o.Components.OfType<GUIText>().FirstOrDefault();
 			var sprite = o.Components.OfType<SpriteRenderer>().FirstOrDefault();
-			Console.WriteLine("object " + o.name + " at " + p + (audio != null && audio.clip != null ? " clip " + audio.clip.name : "")
+			Console.WriteLine("object " + o.name + " at " + p + (audio != null && audio.clip != null ? " clip " + audio.clip.name + " volume " + audio.volume : "")
 				+ (sprite != null ? " sprite " + (sprite.sprite != null ? sprite.sprite.name : "none") + " alpha " + sprite.color.a : "")
 				+ (text != null ? " text " + text.text : "") + " [" + string.Join(",", o.Components.Where(c => !(c is Transform)).Select(c => c.GetType().Name)) + "]");
 		}

@@ -154,7 +154,7 @@ namespace UnityEngine
 		/// <summary>Prints a script's exception, as the engine logs it; the frame goes on.</summary>
 		static void Error(Exception e)
 		{
-			var frame = new System.Diagnostics.StackTrace(e, false).GetFrames()?.FirstOrDefault(f => f.GetMethod()?.DeclaringType?.Assembly != typeof(Engine).Assembly);
+			var frame = new System.Diagnostics.StackTrace(e, false).GetFrames()?.FirstOrDefault(f => f.GetMethod()?.DeclaringType?.Assembly.GetName().Name == "game");
 			log(e.GetType().Name + ": " + e.Message + (frame != null ? " (" + frame.GetMethod().DeclaringType + "." + frame.GetMethod().Name + ")" : ""));
 		}
 	}
