@@ -25,13 +25,14 @@ namespace UnityEngine
 			levelToLoad = null; frameCount = 0; Time.time = 0;
 			Application.quitting = false;
 			Input.Clear();
-			Application.loadedLevelName = scene;
-			Application.loadedLevel = Array.IndexOf(Application.levels, scene);
-			NewCamera();
+			Enter(scene);
 		}
 
-		static void NewCamera()
+		/// <summary>The scene becomes the loaded one, holding a new Main Camera.</summary>
+		static void Enter(string scene)
 		{
+			Application.loadedLevelName = scene;
+			Application.loadedLevel = Array.IndexOf(Application.levels, scene);
 			var cam = new GameObject("Main Camera") { tag = "MainCamera" };
 			cam.GetComponent<Camera>();
 			cam.transform.position = new Vector3(0, 0, -10);
@@ -89,9 +90,7 @@ namespace UnityEngine
 			levelToLoad = null;
 			foreach (var go in objects.ToList()) if (!go.keep) Remove(go);
 			coroutines.RemoveAll(c => c.done);
-			Application.loadedLevelName = name;
-			Application.loadedLevel = Array.IndexOf(Application.levels, name);
-			NewCamera();
+			Enter(name);
 			log("scene: " + name);
 		}
 
