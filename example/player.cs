@@ -71,11 +71,12 @@ public class player {
 		return asset;
 	}
 
-	/// <summary>Inspector references left unset get blank placeholders named after the field.</summary>
+	/// <summary>Inspector references left unset get blank placeholders named after the field, strings "".</summary>
 	static void fill(Component script) {
 		foreach (var f in script.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public)) {
 			if (f.GetValue(script) != null) continue;
-			if (reference(f.FieldType)) f.SetValue(script, placeholder(f.FieldType, f.Name));
+			if (f.FieldType == typeof(string)) f.SetValue(script, "");
+			else if (reference(f.FieldType)) f.SetValue(script, placeholder(f.FieldType, f.Name));
 			else if (f.FieldType.IsArray && reference(f.FieldType.GetElementType())) {
 				var array = Array.CreateInstance(f.FieldType.GetElementType(), arraySize);
 				for (int i = 0; i < arraySize; i++) array.SetValue(placeholder(f.FieldType.GetElementType(), f.Name + i), i);

@@ -109,6 +109,7 @@ public class CharacterMove : MonoBehaviour {
 		}
 		else {
 			moveCheck = false;
+			speedRigi = Vector2.zero;
 		}
 		}
 		

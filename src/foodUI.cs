@@ -8,7 +8,7 @@ public class foodUI : MonoBehaviour {
 	{
 		if (GUI.Button (new Rect(20,30+45*1,280,40),"蛋糕："+PlayerPrefs.GetInt("foodID_1") + "个，回复体力10")) {
 			// A meal is allowed only while "foodEat" is at most 2, so at most three items can be
-			// eaten before that counter is reset elsewhere; missing keys read as 0.
+			// eaten a day (topUI.dayAtferDay resets it); missing keys read as 0.
 			if(PlayerPrefs.GetInt("foodEat")<=2 && PlayerPrefs.GetInt("foodID_1")>0)
 			{
 				PlayerPrefs.SetInt("foodID_1",PlayerPrefs.GetInt("foodID_1")-1);

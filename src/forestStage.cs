@@ -27,7 +27,7 @@ public class forestStage : MonoBehaviour {
 			print("GET");
 		if(GUI.Button (new Rect(550*m_fScaleWidth,120*m_fScaleHeight,300*m_fScaleWidth,80*m_fScaleHeight),"无尽森林（封测开放）"))	
 		{
-			playerConfig.stage=PlayerPrefs.GetInt("CBT2")-3;
+			playerConfig.stage=Mathf.Max(1,PlayerPrefs.GetInt("CBT2")-3);
 			StartCoroutine(topUI.dosth("forest_stage2",false,null));
 		}
 		}

@@ -120,10 +120,9 @@ public class move : MonoBehaviour {
 		{
 			if(stageUI.key>=1)
 			{
-				stageUI.key-=1;
-				
 				if(canPress==true && moveCheck==false)
 				{
+					stageUI.key-=1;
 					cameraPosition();
 					//开启位置检查
 					moveCheck=true;

@@ -38,7 +38,7 @@ public class stageClear : MonoBehaviour {
 	
 	/// <summary>
 	/// touchCheck is set after the first accepted tap, so every later tap on this object is
-	/// ignored.
+	/// ignored; a tap refused for lack of stamina leaves it unset.
 	/// </summary>
 	void OnMouseUpAsButton(){
 		if(!touchCheck){
@@ -46,6 +46,7 @@ public class stageClear : MonoBehaviour {
 				if(gameConfig.Vit>0){
 					StartCoroutine(topUI.dosth(N,true,null));
 				}
+				else return;
 			}
 			else{
 				// Only raises the saved "stage"; clearing an earlier stage never lowers the

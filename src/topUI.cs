@@ -1058,6 +1058,7 @@ public class topUI : MonoBehaviour
                                 if (selectionGridInt == num)
                                 {
                                     items.id(1001 + k);
+                                    items.num = int.Parse(array[k]);
                                 }
 
                                 num++;
@@ -1077,7 +1078,7 @@ public class topUI : MonoBehaviour
             var text3 = PlayerPrefs.GetString("wear");
             var wearStrings = text3.Split('#');
             // The equipped names are cached and reloaded only when "wear" changes, because
-            // items.id overwrites the shared item state.
+            // items.id overwrites the shared item state; the selected item is then reloaded.
             if (saveWeapon != int.Parse(wearStrings[0]))
             {
                 if (int.Parse(wearStrings[0]) - 1 >= 0)
@@ -1085,6 +1086,7 @@ public class topUI : MonoBehaviour
                     items.id(weaponID[int.Parse(wearStrings[0]) - 1]);
                     saveWeaponName = items.itemName;
                     saveWeapon = int.Parse(wearStrings[0]);
+                    selectionGridIntSave = -1;
                 }
                 else
                 {
@@ -1100,6 +1102,7 @@ public class topUI : MonoBehaviour
                     items.id(armorID[int.Parse(wearStrings[1]) - 1]);
                     saveArmorName = items.itemName;
                     saveArmor = int.Parse(wearStrings[1]);
+                    selectionGridIntSave = -1;
                 }
                 else
                 {
@@ -1647,7 +1650,7 @@ public class topUI : MonoBehaviour
                 var text2 = PlayerPrefs.GetString("material");
                 array = text2.Split('#');
                 // The count is picked by comparing item names to fixed material slots 0-4; a
-                // material with any other name keeps the last num.
+                // material with any other name keeps the num the materials tab read for it.
                 if (items.itemName == "怪之皮")
                 {
                     items.num = int.Parse(array[0]);
@@ -1767,6 +1770,7 @@ public class topUI : MonoBehaviour
 
         daily = gameConfig.t_year + "#" + gameConfig.t_month + "#" + gameConfig.t_day;
         PlayerPrefs.SetString("daily", daily);
+        PlayerPrefs.SetInt("foodEat", 0);
     }
 
     /// <summary>

@@ -176,6 +176,12 @@ public class battles : play {
 		Assert.True(loaded("forest_stage2"));
 		Assert.Equal(4, playerConfig.stage);
 
+		save(("CBT2", 0));
+		start("forest_2", camera, "gate=forestStage");
+		run("wait 0.05");
+		click("无尽森林（封测开放）");
+		Assert.Equal(1, playerConfig.stage);
+
 		playerConfig.stage = 9;
 		start("forest_stage2", camera, "ladder=forest_stage2");
 		run("wait 0.05");
@@ -207,8 +213,12 @@ public class battles : play {
 	[Fact]
 	public void stage_buttons_enter_or_clear() {
 		town();
+		save(("Vit", 0));
 		start("stagedemo", camera, "s3=stageClear");
 		run("set stageClear.N stage3", "set stageClear.VitCheck true", "wait 0.05", "touch s3", "wait 1.1");
+		Assert.False(loaded("stage3"));
+		save(("Vit", 1));
+		run("wait 0.05", "touch s3", "wait 1.1");
 		Assert.True(loaded("stage3"));
 
 		save(("stage", 2));

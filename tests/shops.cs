@@ -44,7 +44,7 @@ public class shops : play {
 
 	[Fact]
 	public void food_is_bought_and_eaten_three_times_a_day() {
-		save(("money", 200), ("Vit", 5));
+		save(("money", 200), ("Vit", 5), ("daily", "1#1#1"));
 		start("bar", "camera=playerConfig", "buyFood");
 		run("wait 0");
 		click("蛋糕：体力+10  80金");

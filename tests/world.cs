@@ -17,6 +17,9 @@ public class world : play {
 		run("key up 0.25");
 		Assert.InRange(hero.position.y, 2.9f, 3.1f);
 		Assert.Equal(hero.position.x, CharacterMove.characterPosition.x);
+
+		run("click 900 300", "key right 0.5", "wait 1");
+		Assert.InRange(hero.position.x, 4.9f, 5.1f);
 	}
 
 	[Fact]
@@ -61,9 +64,12 @@ public class world : play {
 		Assert.Equal(0, Camera.main.transform.position.y);
 		run("touch chest", "wait 0.05");
 		Assert.True(shown("钥匙数量: 1"));
+		run("touch door", "wait 0.1");
+		Assert.Equal(0, stageUI.key);
+		stageUI.key = 1;
 		run("touch door", "wait 3");
 		Assert.Equal(5, Camera.main.transform.position.y, 3);
-		Assert.Equal(0, stageUI.key);
+		Assert.Equal(1, stageUI.key);
 		run("touch keep");
 		Assert.Equal(5, playerConfig.cameraPoint.y, 3);
 		start("stage1", "stageUI", "finger=remoteFinger");
@@ -95,10 +101,13 @@ public class world : play {
 	public void sign_star_tree_and_chance_pieces() {
 		town();
 		start("forest", camera, "sign=stageTips", "star=star", "tree=tree", "rare=monsterRandom", "common=monsterRandom");
-		run("set stageTips.tips 小心", "set monsterRandom.random 10000", "wait 0.05");
+		run("set monsterRandom.random 10000", "wait 0.05");
 		Assert.Null(Engine.Find("rare"));
 		Assert.NotNull(Engine.Find("common"));
 		run("collide sign Player", "wait 0.05");
+		click("读取");
+		Assert.StartsWith("这个牌子忘记写提示了", topUI.tipsTips);
+		run("set stageTips.tips 小心", "collide sign Player", "wait 0.05");
 		click("读取");
 		Assert.Equal("小心", topUI.tipsTips);
 		Assert.True(topUI.tipBoxThen);

@@ -59,6 +59,7 @@ namespace UnityEngine
 		/// <summary>Rounds halves to even, as the engine does.</summary>
 		public static float Round(float f) { return (float)Math.Round(f); }
 		public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
+		public static int Max(int a, int b) { return Math.Max(a, b); }
 		public static float Lerp(float a, float b, float t) { t = Math.Clamp(t, 0, 1); return a + (b - a) * t; }
 
 		/// <summary>Moves current toward target like a critically damped spring that settles in about smoothTime.</summary>
