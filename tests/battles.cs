@@ -167,20 +167,17 @@ public class battles : play {
 		Assert.True(loaded("forest_stage1"));
 		Assert.Equal(1, playerConfig.stage);
 
-		log.Clear();
-		save(("story", 10), ("CBT2", 7));
-		start("forest_2", camera, "gate=forestStage");
-		run("wait 0.05");
-		click("无尽森林（封测开放）");
-		run("wait 1.1");
-		Assert.True(loaded("forest_stage2"));
-		Assert.Equal(4, playerConfig.stage);
-
-		save(("CBT2", 0));
-		start("forest_2", camera, "gate=forestStage");
-		run("wait 0.05");
-		click("无尽森林（封测开放）");
-		Assert.Equal(1, playerConfig.stage);
+		// The endless forest starts three stages below the record, at stage 1 at the least.
+		foreach (var (record, stage) in new[] { (7, 4), (0, 1) }) {
+			log.Clear();
+			save(("story", 10), ("CBT2", record));
+			start("forest_2", camera, "gate=forestStage");
+			run("wait 0.05");
+			click("无尽森林（封测开放）");
+			run("wait 1.1");
+			Assert.True(loaded("forest_stage2"));
+			Assert.Equal(stage, playerConfig.stage);
+		}
 
 		playerConfig.stage = 9;
 		start("forest_stage2", camera, "ladder=forest_stage2");
