@@ -114,8 +114,8 @@ public class CharacterMove : MonoBehaviour {
 		}
 		
 
-			// Step per frame is speed * fixedDeltaTime, e.g. 4 * 0.02 = 0.08 units.
-			GetComponent<Rigidbody2D>().MovePosition(GetComponent<Rigidbody2D>().position + speedRigi * Time.fixedDeltaTime);
+			// Step per frame is speed * fixedDeltaTime, e.g. 4 * 0.02 = 0.08 units; none while canMove is false.
+			if(canMove) GetComponent<Rigidbody2D>().MovePosition(GetComponent<Rigidbody2D>().position + speedRigi * Time.fixedDeltaTime);
 		
 		characterPosition = new Vector2(GetComponent<Rigidbody2D>().position.x,GetComponent<Rigidbody2D>().position.y);
 
@@ -125,6 +125,9 @@ public class CharacterMove : MonoBehaviour {
 		{
 			// Any open tip box stops movement; nothing in this class sets canMove back to true.
 			canMove = false;	
+			// The touch stick is let go, as a release would, so it does not drive the hero on afterwards.
+			getMouse = false;
+			dragMousePoint = mousePoint;
 		}
 		
 		if(canMove){

@@ -64,9 +64,9 @@ void OnGUI()
 	GUI.skin.label.fontSize = (int)Mathf.Round(30.0f * m_fScaleWidth) ;
 	GUI.skin.button.fontSize = (int)Mathf.Round(30.0f * m_fScaleWidth) ;
 	GUI.skin.box.fontSize = (int)Mathf.Round(30.0f * m_fScaleWidth) ;
-	GUI.Box(new Rect(480.0f *m_fScaleWidth ,90.0f *m_fScaleHeight ,480.0f *(monsterHP / monsterHpMax )* m_fScaleHeight ,30.0f *m_fScaleHeight  ), "");
+	GUI.Box(new Rect(480.0f *m_fScaleWidth ,90.0f *m_fScaleHeight ,480.0f *(monsterHP / monsterHpMax )* m_fScaleWidth ,30.0f *m_fScaleHeight  ), "");
 	// The player bar shrinks toward the centre, so its left edge moves right as HP falls.
-	GUI.Box(new Rect(475.0f *m_fScaleWidth -475.0f *(playerHP / playerHpMax )* m_fScaleWidth ,90.0f *m_fScaleHeight ,475.0f *(playerHP / playerHpMax )* m_fScaleHeight ,30.0f *m_fScaleHeight  ), "");
+	GUI.Box(new Rect(475.0f *m_fScaleWidth -475.0f *(playerHP / playerHpMax )* m_fScaleWidth ,90.0f *m_fScaleHeight ,475.0f *(playerHP / playerHpMax )* m_fScaleWidth ,30.0f *m_fScaleHeight  ), "");
 	GUI.Label(new Rect(480.0f *m_fScaleWidth ,90.0f *m_fScaleHeight ,480.0f *m_fScaleWidth ,30.0f *m_fScaleHeight ), "Lv:" +monsterLevel + " " + monsterName + " HP:" + monsterHP + "/" + monsterHpMax);
 	GUI.Label(new Rect(0.0f *m_fScaleWidth ,90.0f *m_fScaleHeight ,475.0f *m_fScaleWidth ,30.0f *m_fScaleHeight ), "Lv:" + gameConfig.level + "亚布力 HP:" + playerHP + "/" + playerHpMax );
 
@@ -123,8 +123,9 @@ void OnGUI()
 	}
 	
 	if (GUI.Button(new Rect(450.0f *m_fScaleWidth ,430.0f *m_fScaleHeight ,100.0f *m_fScaleWidth ,100.0f *m_fScaleHeight ),"逃走")){
-	// Fleeing only waits and leaves the scene. No exp is lost.
+	// Fleeing only waits and leaves the scene. No exp is lost, and the menu closes.
 	record = 4;
+	choseCheck = false;
 	StartCoroutine(battleOver());
 	}
 	
@@ -383,7 +384,7 @@ nextTime = Time.time + shakeSpeed;
 	SendMessage("monsterWin");
 	playerHP = 0;
 	record = 2;
-	PlayerPrefs.SetInt("exp", gameConfig.exp = gameConfig.exp -10 * gameConfig.level);
+	PlayerPrefs.SetInt("exp", gameConfig.exp = Mathf.Max(0, gameConfig.exp -10 * gameConfig.level));
 	StartCoroutine(battleOver());
 	
 	}

@@ -6,6 +6,7 @@ public class buyShield : MonoBehaviour {
 
 	bool touchCheck;
 	public int money;
+	public int ID;
 	
 	void Start () {
 		r = gameObject .GetComponent<SpriteRenderer>();
@@ -30,6 +31,7 @@ public class buyShield : MonoBehaviour {
 		// Buys only if money stays at or above zero; e.g. 100 with price 100 leaves 0, saved in
 		// both places.
 		if(!touchCheck && gameConfig.money - money >= 0){
+			PlayerPrefs.SetInt("weaponID_" + ID,0);
 			gameConfig.money -= money;
 			PlayerPrefs.SetInt("money",gameConfig.money);
 			GetComponent<AudioSource>().PlayOneShot(startSound);

@@ -122,7 +122,7 @@ public class carpentryShop : MonoBehaviour {
 		if(selectionGridIntSave != selectionGridInt){
 			selectionGridIntSave = selectionGridInt;
 			repeat = 0;
-			int   ran  =  (int)Random.Range(1,5);
+			int   ran  =  (int)Random.Range(1,6);
 			if(ran == 1){
 				npcTalk = "准备买这个？";
 			}

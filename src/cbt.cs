@@ -58,7 +58,7 @@ public class cbt : MonoBehaviour {
 		if(GUI.Button (new Rect(550*m_fScaleWidth,120*m_fScaleHeight,300*m_fScaleWidth,80*m_fScaleHeight),"VS R"))	
 		{
 			battle.music=4;
-			StartCoroutine(playerConfig.getBattle(5000,2,50,88,"KT",999,"cbt"));
+			StartCoroutine(playerConfig.getBattle(5000,2,50,88,"R",999,"cbt"));
 		}
 		}
 		

@@ -126,7 +126,7 @@ public class drugShop : MonoBehaviour {
 		if(selectionGridIntSave != selectionGridInt){
 			selectionGridIntSave = selectionGridInt;
 			repeat = 0;
-			int   ran  =  (int)Random.Range(1,5);
+			int   ran  =  (int)Random.Range(1,6);
 			if(ran == 1){
 				npcTalk = "好的，这个卖";
 			}

@@ -38,9 +38,8 @@ public class fitItemUI : MonoBehaviour {
 			GUI.Label(new Rect(20,165,280,40),"材料不足");
 		}
 
-		// Crafting depends only on itemName being set, not on the material check above, so counts
-		// can go below zero.
-		if(itemName!=null&&GUI.Button (new Rect(20,210,280,40),"合成")){
+		// Crafting needs a material chosen and the same counts as the check above.
+		if(itemName!=null&&PlayerPrefs.GetInt("itemID_1")>=fitUI.item1Num && PlayerPrefs.GetInt("itemID_2")>=fitUI.item2Num&&GUI.Button (new Rect(20,210,280,40),"合成")){
 			PlayerPrefs.SetInt("itemID_1",(PlayerPrefs.GetInt("itemID_1")-fitUI.item1Num));
 			PlayerPrefs.SetInt("itemID_2",(PlayerPrefs.GetInt("itemID_2")-fitUI.item2Num));
 

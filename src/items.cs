@@ -135,7 +135,7 @@ public class items : MonoBehaviour {
 			effect = 180;
 			buy = 200000;
 			sell = 120000;
-			itemClass = 1;
+			itemClass = 0;
 		}
 		if(number==13){
 			itemName ="土豪铂金武器";
@@ -143,7 +143,7 @@ public class items : MonoBehaviour {
 			effect = 230;
 			buy = 500000;
 			sell = 300000;
-			itemClass = 1;
+			itemClass = 0;
 		}
 		if(number==14){
 			itemName ="土豪钻石武器";
@@ -159,7 +159,7 @@ public class items : MonoBehaviour {
 			effect = 350;
 			buy = 1000000;
 			sell = 550000;
-			itemClass = 1;
+			itemClass = 0;
 		}
 		if(number==16){
 			itemName ="土豪橙色防具";
@@ -334,12 +334,10 @@ public class items : MonoBehaviour {
 		}
 
 
-		// This effect of 5 does not match the 10 in its description text; att reads from effect
-		// only.
 		if(number==2004){
 			itemName ="小瓶体力水";
 			description ="可回复10体力的药水";
-			effect = 5;
+			effect = 10;
 			buy = 50;
 			itemClass = 3;
 		}

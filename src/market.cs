@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections;
+using System.Globalization;
 
 /// <summary>
 /// Equipment shop screen. Lists the "weapon" pref entries, marks the worn weapon and armor as
@@ -123,7 +124,7 @@ public class market : MonoBehaviour {
 				
 				//拥有武器数量
 				
-				if(s.Length >1){
+				if(s.Length >1 && selectionGridInt >= 0){
 					
 					items.id(int.Parse(s[selectionGridInt]));
 					sellID = s[selectionGridInt];
@@ -177,9 +178,8 @@ public class market : MonoBehaviour {
 					selectionGridIntSave=-1;
 				}else{
 					
-					// Random.Range with ints excludes the upper bound, so only 1 to 4 occur and
-					// the fifth line is never shown.
-					int rand = Random.Range(1,5);
+					// Random.Range with ints excludes the upper bound, so 6 gives 1 to 5.
+					int rand = Random.Range(1,6);
 					
 					if(rand == 1){
 						npcTalk = "确定还有东西卖？";}
@@ -195,7 +195,7 @@ public class market : MonoBehaviour {
 				
 			}else{
 				
-				int rand = Random.Range(1,5);
+				int rand = Random.Range(1,6);
 				
 				if(rand == 1){
 					npcTalk = "准备把穿在身上的装备卖了么";}
@@ -249,7 +249,7 @@ public class market : MonoBehaviour {
 		// A new selection triggers a fresh random shopkeeper line once per change.
 		if(selectionGridIntSave != selectionGridInt){
 			selectionGridIntSave = selectionGridInt;
-			int rand = Random.Range(1,5);
+			int rand = Random.Range(1,6);
 				
 			if(rand == 1){
 				npcTalk = "不用的装备都扔给我吧";}
@@ -341,6 +341,7 @@ public class market : MonoBehaviour {
 		print(cantSell);
 		
 		PlayerPrefs.SetString("gains", gains);
+		PlayerPrefs.SetString("saveGains", gains);
 	
 	}//endfunction loadWeapon
 	
@@ -353,7 +354,7 @@ public class market : MonoBehaviour {
 		if(gains == string.Empty){
 			
 			rate = (1 + (Random.Range(-2,5)* 0.01f));
-			gains += itemID+","+rate+"#";
+			gains += itemID+","+rate.ToString(CultureInfo.InvariantCulture)+"#";
 			saveGains=gains;
 			
 		}//endIF
@@ -364,14 +365,14 @@ public class market : MonoBehaviour {
 			
 			if(s2[0]==itemID){
 				
-				rate = float.Parse(s2[1]);
+				rate = float.Parse(s2[1], CultureInfo.InvariantCulture);
 				
 				break;
 			}else{
 				// The last real entry was reached without a match, so a new rate is appended.
 				if(a == s.Length-2){
 					rate = (1 + (Random.Range(-2,5)* 0.01f));
-					gains += itemID+","+rate+"#";
+					gains += itemID+","+rate.ToString(CultureInfo.InvariantCulture)+"#";
 					saveGains=gains;
 					
 				}//endIF
@@ -381,13 +382,13 @@ public class market : MonoBehaviour {
 		
 		//保存情报到PlayerPrefs
 		if(editRate){
-			saveGains = PlayerPrefs.GetString("saveGains");
+			saveGains = gains;
 			s =saveGains.Split('#');
 			for(int a=0;a<s.Length-1;a++){
 				string[] s2 = s[a].Split(',');
 					
 				if(s2[0]==sellID){
-					saveRate = float.Parse(s2[1])-0.02f;
+					saveRate = float.Parse(s2[1], CultureInfo.InvariantCulture)-0.02f;
 					if(saveRate < 0.1f){
 						saveRate = 0.1f;
 					}//endIF
@@ -399,12 +400,13 @@ public class market : MonoBehaviour {
 			for(int a=0;a<s.Length-1;a++){
 				string[] s2 = s[a].Split(',');
 				if(s2[0]==sellID){
-					s2[1] = saveRate.ToString();
+					s2[1] = saveRate.ToString(CultureInfo.InvariantCulture);
 				}//endIF
 				saveGains += s2[0]+",";
 				saveGains += s2[1]+"#";
 			}//endfor
 			
+			gains = saveGains;
 			PlayerPrefs.SetString("saveGains", saveGains);
 			editRate = false;
 		}//endIF

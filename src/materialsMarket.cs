@@ -132,8 +132,7 @@ public class materialsMarket : MonoBehaviour {
 	}//endfunction loadWeapon
 	
 	/// <summary>
-	/// Sells one unit of the selected material; needs a selection, since -1 would index out of
-	/// range.
+	/// Sells one unit of the selected material; with no row selected (-1) nothing is sold.
 	/// </summary>
 	void sellWeapon(){
 		
@@ -141,7 +140,7 @@ public class materialsMarket : MonoBehaviour {
 		string[] s = text.Split('#');
 		items.id(selectionGridInt+1001);
 		
-		if(int.Parse(s[selectionGridInt])>0){
+		if(selectionGridInt >= 0 && int.Parse(s[selectionGridInt])>0){
 			PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money")+items.sell);
 			
 			int num = int.Parse(s[selectionGridInt]);
@@ -159,8 +158,8 @@ public class materialsMarket : MonoBehaviour {
 		
 		}else{
 			
-			// Upper bound 5 is exclusive, so the fifth line never appears.
-			int rand = Random.Range(1,5);
+			// Upper bound 6 is exclusive, so 1 to 5.
+			int rand = Random.Range(1,6);
 			if(rand == 1){
 				npcTalk = "没有这个了";}
 			if(rand == 2){

@@ -122,10 +122,10 @@ public class punishGame : MonoBehaviour {
 		}
 
 		// When placed items cover the debt, save 10000 money and clear the loan, then load scene
-		// 6.
+		// 6; a debt paid from money on hand in Start leaves the money as it is.
 		if(loan - put <= 0)
 		{
-			PlayerPrefs.SetInt("money",10000);
+			if(loan > 0) PlayerPrefs.SetInt("money",10000);
 			PlayerPrefs.SetInt("loan",0);
 			Application.LoadLevel(6);
 		}

@@ -142,12 +142,12 @@ public class rentShop : MonoBehaviour {
 					if(items.itemClass == 4){
 						s3 = PlayerPrefs.GetString("material").Split('#');
 						int have = int.Parse(s3[task.itemID-1001]);
-						// Holding at least maxNum pays moneyMax; otherwise minNum is taken even if
-						// fewer are held, so stock can go negative.
+						// Holding at least maxNum pays moneyMax, at least minNum pays moneyMin;
+						// fewer than minNum delivers nothing.
 						if(have >= task.maxNum){
 							have -= task.maxNum;
 							PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money")+task.moneyMax);
-						}else{
+						}else if(have >= task.minNum){
 							have -= task.minNum;
 							PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money")+task.moneyMin);
 						}//endif
@@ -170,7 +170,7 @@ public class rentShop : MonoBehaviour {
 						if(have >= task.maxNum){
 							have -= task.maxNum;
 							PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money")+task.moneyMax);
-						}else{
+						}else if(have >= task.minNum){
 							have -= task.minNum;
 							PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money")+task.moneyMin);
 						}//endif

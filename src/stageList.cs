@@ -153,9 +153,10 @@ public class stageList : MonoBehaviour {
 			if(GUI.Button(new Rect(80 * m_fScaleWidth, 0 * m_fScaleHeight, 100 * m_fScaleWidth, 50 * m_fScaleHeight), "返回")){
      			nextTime = Time.time;
 				windowsState = 1;
-				// The area branches clamp S, so going back reloads it before another area is
-				// picked.
+				// The area branches clamp S, so going back reloads it, and the row, before another
+				// area is picked.
 				S = PlayerPrefs.GetInt("stage");
+				selectionGridInt = 0;
 			}
 		GUI.EndGroup();
 	}

@@ -11,7 +11,7 @@ public class stageUI : MonoBehaviour {
 	void OnGUI(){
 		// Shows the static key count, which other scripts update.
 		GUI.Label(new Rect(30, Screen.height -20, 150, 20), "钥匙数量: "+key+"");
-		if (GUI.Button(new Rect(30, Screen.height -20, 150, 20), "测试返回功能")){
+		if (GUI.Button(new Rect(190, Screen.height -20, 150, 20), "测试返回功能")){
 			Application.LoadLevel(5);
 		}
 	}

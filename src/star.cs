@@ -24,8 +24,7 @@ public class star : MonoBehaviour {
 			if(!PlayerPrefs.HasKey(Application.loadedLevelName+"_star")){
 				PlayerPrefs.SetString(Application.loadedLevelName+"_star","0");
 			}
-			// Ids come from a static counter that is never reset here, so they depend on how many
-			// stars woke before in this session.
+			// Ids number the scene's stars in Awake order; Start resets the counter for the next load.
 			eventId = eventIdSave+1;
 			eventIdSave = eventId;
 	}
@@ -33,7 +32,7 @@ public class star : MonoBehaviour {
 	
 	
 	void Start () {
-	
+		eventIdSave = 0;
         
 		string getEventId = PlayerPrefs.GetString(Application.loadedLevelName+"_star");
 		string [] ss = getEventId.Split('#');

@@ -47,10 +47,10 @@ public class story1 : MonoBehaviour {
 	bool changeSenceChk = true;
 	public AudioClip[] music;
 	/// <summary>
-	/// One-shot trigger for starting or switching a clip in Update. A block clears it when it
-	/// fires, and scene 116 sets it again between steps.
+	/// One-shot trigger for starting or switching a clip in Update, armed when the scene starts. A
+	/// block clears it when it fires, and scene 116 sets it again between steps.
 	/// </summary>
-	bool musicChange;
+	bool musicChange = true;
 	private float nextTime;
 	
 	/// <summary>
@@ -75,8 +75,7 @@ public class story1 : MonoBehaviour {
 			Text.Add("#亚布力,这个有着勇者梦的小青年一无反顾的踏上了前往库尔镇的道路");
 		}
 		if (PlayerPrefs.GetInt("story") == -2) {
-			// Only this scene arms the music trigger in Start. The music blocks in Update need it
-			// true to start a clip.
+			// The music blocks in Update need the trigger true to start a clip.
 			musicChange = true;
 			spriteRenderer.sprite = sprite[0];
 			Text.Add("亚布力#库尔镇！我来了！");
@@ -289,8 +288,9 @@ public class story1 : MonoBehaviour {
 			Text.Add("#继续各种各样的对话");
 			Text.Add("#然后开启新的迷宫，最终迷宫");
 		}
-		// Shows the first line. This needs Text to hold at least one entry, so a story value with
-		// no block here has nothing to index.
+		// Shows the first line. A story value with no block here gets one empty narration line, so
+		// a click still reaches its end.
+		if (Text.Count == 0) Text.Add("#");
 		textChange();
 	}
 	/// <summary>
@@ -331,10 +331,11 @@ public class story1 : MonoBehaviour {
 		}
 		GUI.Box(new Rect(30 * m_fScaleWidth, 370 * m_fScaleWidth, 900 * m_fScaleWidth, 155 * m_fScaleHeight), string.Empty);
 		GUI.Label(new Rect(40 * m_fScaleWidth, 370 * m_fScaleWidth, 880 * m_fScaleWidth, 155 * m_fScaleHeight), printText);
-		// Setting i past the last index makes the next non-typing click take the end-of-scene
+		// Setting i past the last index, and j past i, makes the next click take the end-of-scene
 		// path.
 		if (gameConfig.debugMode && GUI.Button(new Rect(Screen.width - 110, 10, 100, 30), "跳过剧情")) {
 				i= Text.Count;
+				j = i + 1;
 		}
 	}
 	/// <summary>
@@ -348,7 +349,7 @@ public class story1 : MonoBehaviour {
 				Camera.main.GetComponent<AudioSource>().Play();
 				musicChange = false;
 			}
-			if (  i >= 0 ) {
+			if (  i >= 0 && !gameConfig.musicClose ) {
 				// Fades in over 2.5 s after nextTime. Lerp clamps at 1, so for example 1 s gives
 				// 0.36 and 2.5 s or more holds 0.9.
 				Camera.main.GetComponent<AudioSource>().volume = Mathf.Lerp(0, 0.9f, (Time.time - nextTime) * 0.4f);
@@ -361,7 +362,7 @@ public class story1 : MonoBehaviour {
 				Camera.main.GetComponent<AudioSource>().Play();
 				musicChange = false;
 			}
-			if (  i >= 0 ) {
+			if (  i >= 0 && !gameConfig.musicClose ) {
 				Camera.main.GetComponent<AudioSource>().volume = Mathf.Lerp(0, 0.9f, (Time.time - nextTime) * 0.4f);
 			}
 		}
@@ -372,7 +373,7 @@ public class story1 : MonoBehaviour {
 				Camera.main.GetComponent<AudioSource>().Play();
 				musicChange = false;
 			}
-			if (  i >= 0 ) {
+			if (  i >= 0 && !gameConfig.musicClose ) {
 				Camera.main.GetComponent<AudioSource>().volume = Mathf.Lerp(0, 0.9f, (Time.time - nextTime) * 0.4f);
 			}
 		}
@@ -384,7 +385,7 @@ public class story1 : MonoBehaviour {
 				Camera.main.GetComponent<AudioSource>().Play();
 				musicChange = false;
 			}
-			if (  i >= 7 ) {
+			if (  i >= 7 && !gameConfig.musicClose ) {
 				Camera.main.GetComponent<AudioSource>().volume = Mathf.Lerp(0, 0.9f, (Time.time - nextTime) * 0.4f);
 			}
 		}
@@ -398,7 +399,7 @@ public class story1 : MonoBehaviour {
 				Camera.main.GetComponent<AudioSource>().Play();
 				musicChange = false;
 			}
-			if (  i >= 0 && i<12) {
+			if (  i >= 0 && i<12 && !gameConfig.musicClose) {
 				Camera.main.GetComponent<AudioSource>().volume = Mathf.Lerp(0, 0.9f, (Time.time - nextTime) * 0.4f);
 			}
 			if(i==1 && !musicChange && !gameConfig.musicClose){
@@ -409,7 +410,7 @@ public class story1 : MonoBehaviour {
 				nextTime = Time.time;
 				musicChange = false;
 			}
-			if (  i >= 12 && i<15) {
+			if (  i >= 12 && i<15 && !gameConfig.musicClose) {
 				Camera.main.GetComponent<AudioSource>().volume = Mathf.Lerp(0.9f, 0, (Time.time - nextTime) * 0.4f);
 			}
 			if(i==13 && !musicChange && !gameConfig.musicClose){
@@ -425,7 +426,7 @@ public class story1 : MonoBehaviour {
 			if(i==16 && !musicChange && !gameConfig.musicClose){
 				musicChange = true;
 			}
-			if (  i >= 14 && i<40) {
+			if (  i >= 14 && i<40 && !gameConfig.musicClose) {
 				Camera.main.GetComponent<AudioSource>().volume = Mathf.Lerp(0, 0.9f, (Time.time - nextTime) * 0.4f);
 			}
 			

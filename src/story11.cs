@@ -101,8 +101,13 @@ public class story11 : MonoBehaviour
 		j++;	
 	}
 	
+	// Guards the scene change so a second click or the skip button during the fade can't start
+	// another one.
+	bool changeSenceChk = true;
 	IEnumerator sencesCheck ()
 	{
+		if (!changeSenceChk) yield break;
+		changeSenceChk = false;
 		// The 0.4 s wait lets the camera fade run before the level changes.
 		Camera.main.SendMessage ("fadeOut");
 		yield return new WaitForSeconds (0.4F);

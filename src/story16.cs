@@ -112,8 +112,13 @@ public class story16 : MonoBehaviour
 		j++;	
 	}
 	
+	// Guards the scene change so a second click or the skip button during the fade can't start
+	// another one.
+	bool changeSenceChk = true;
 	IEnumerator sencesCheck ()
 	{
+		if (!changeSenceChk) yield break;
+		changeSenceChk = false;
 		Camera.main.SendMessage ("fadeOut");
 		yield return new WaitForSeconds (0.4F);
 		// Progress goes to 11 and the level changes to "home".

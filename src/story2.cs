@@ -222,8 +222,13 @@ public class story2 : MonoBehaviour {
 		j++;
 	}
 
+	// Guards the scene change so a second click or the skip button during the fade can't start
+	// another one.
+	bool changeSenceChk = true;
 	IEnumerator sencesCheck()
 	{
+		if (!changeSenceChk) yield break;
+		changeSenceChk = false;
 		// The fade is sent before the 0.4s wait so it has time to play before the scene changes.
 		Camera.main.SendMessage("fadeOut");
 		yield return new WaitForSeconds(.4f);

@@ -113,8 +113,13 @@ public class story5 : MonoBehaviour {
 		j++;
 	}
 	
+	// Guards the scene change so a second click or the skip button during the fade can't start
+	// another one.
+	bool changeSenceChk = true;
 	IEnumerator sencesCheck()
 	{
+		if (!changeSenceChk) yield break;
+		changeSenceChk = false;
 		Camera.main.SendMessage("fadeOut");
 		yield return new WaitForSeconds(.4f);
 		// Progress 1 is saved before loading home.

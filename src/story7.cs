@@ -92,8 +92,13 @@ public class story7 : MonoBehaviour {
 		j++;
 	}
 	
+	// Guards the scene change so a second click or the skip button during the fade can't start
+	// another one.
+	bool changeSenceChk = true;
 	IEnumerator sencesCheck()
 	{
+		if (!changeSenceChk) yield break;
+		changeSenceChk = false;
 		Camera.main.SendMessage("fadeOut");
 		yield return new WaitForSeconds(.4f);
 		// Progress stays 2, the same value story6 saved, before loading bar.

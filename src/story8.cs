@@ -127,8 +127,13 @@ public class story8 : MonoBehaviour {
 		j ++ ;
 	}
 
+	// Guards the scene change so a second click or the skip button during the fade can't start
+	// another one.
+	bool changeSenceChk = true;
 	IEnumerator sencesCheck()
 	{
+		if (!changeSenceChk) yield break;
+		changeSenceChk = false;
 		Camera.main.SendMessage("fadeOut");
 		// Lets the camera fade play before progress 4 is saved and the bar scene loads.
 		yield return new WaitForSeconds(0.4f);

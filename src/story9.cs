@@ -132,8 +132,13 @@ public class story9 : MonoBehaviour {
 		j ++ ;
 	}
 	
+	// Guards the scene change so a second click or the skip button during the fade can't start
+	// another one.
+	bool changeSenceChk = true;
 	IEnumerator sencesCheck()
 	{
+		if (!changeSenceChk) yield break;
+		changeSenceChk = false;
 		Camera.main.SendMessage("fadeOut");
 		// Fade time before saving story progress 5 and loading home.
 		yield return new WaitForSeconds(0.4f);

@@ -1417,9 +1417,9 @@ public class topUI : MonoBehaviour
             }
         }
 
-        // Movement comes back only with stamina above 0 and the bag closed. This runs after the
-        // blocks above, so it decides movement for the frame.
-        if (PlayerPrefs.GetInt("Vit") > 0 && !itemBox)
+        // Movement comes back only with stamina above 0 and the bag, the potion panel and every tip
+        // box closed. This runs after the blocks above, so it decides movement for the frame.
+        if (PlayerPrefs.GetInt("Vit") > 0 && !itemBox && !vitMode && !tipBox && !tipBoxThen && !tipBoxTorF)
         {
             CharacterMove.canMove = true;
         }
@@ -1706,7 +1706,7 @@ public class topUI : MonoBehaviour
             var array2 = array[i].Split(',');
             // Random.Range(int, int) excludes the upper bound, so the step is -0.02 to +0.04 in
             // steps of 0.01. Prices drift upward on average: 1.00 can become 0.98 to 1.04.
-            var num = float.Parse(array2[1]) + UnityEngine.Random.Range(-2, 5) * 0.01f;
+            var num = float.Parse(array2[1], System.Globalization.CultureInfo.InvariantCulture) + UnityEngine.Random.Range(-2, 5) * 0.01f;
             // The factor is clamped to 0.1 to 2.0 after the random step.
             if (num < 0.1)
             {
@@ -1719,9 +1719,9 @@ public class topUI : MonoBehaviour
             }
 
             text = text + array2[0] + ",";
-            // float.ToString uses the current culture; under a comma-decimal culture the written
-            // value would clash with the ',' separator and float.Parse on the next night.
-            text = text + num + "#";
+            // Written and read with '.' whatever the culture, so it never clashes with the ','
+            // separator.
+            text = text + num.ToString(System.Globalization.CultureInfo.InvariantCulture) + "#";
         }
 
         PlayerPrefs.SetString("gains", text);

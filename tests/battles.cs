@@ -79,7 +79,7 @@ public class battles : play {
 		town();
 		fightIn("forest", "巨龙", 5000, 500, 5000, 10, 30);
 		attackUntilOver();
-		Assert.Equal(40 - 50, i("exp"));
+		Assert.Equal(0, i("exp"));
 		Assert.True(Engine.Find("playerAni") == null);
 		Assert.True(loaded("forest"));
 	}
@@ -129,6 +129,7 @@ public class battles : play {
 		click("逃走");
 		run("wait 0.05");
 		Assert.True(shown("逃走中..."));
+		Assert.False(shown("攻击") || shown("逃走"));
 		run("wait 4.1");
 		Assert.True(loaded("forest"));
 		Assert.Equal(40, i("exp"));
@@ -246,5 +247,20 @@ public class battles : play {
 		click("进入");
 		run("wait 1.1");
 		Assert.True(loaded("stage6"));
+
+		// A row picked in a longer list does not carry over to a shorter one.
+		log.Clear();
+		start("stageList", camera, "list=stageList");
+		run("wait 0.3");
+		click("森林入口");
+		run("wait 0.3");
+		click("stage 1");
+		click("返回");
+		run("wait 0.3");
+		click("森林深处");
+		run("wait 0.3");
+		click("进入");
+		run("wait 1.1");
+		Assert.True(loaded("stage7"));
 	}
 }

@@ -131,7 +131,7 @@ public class shops : play {
 	public void sword_and_shield_sprites_sell_on_release() {
 		town();
 		start("smithy", camera, "sword=buySword", "shield=buyShield", "buyItem");
-		run("set buySword.money 3000", "set buySword.ID 3", "set buyShield.money 6000", "wait 0.05");
+		run("set buySword.money 3000", "set buySword.ID 3", "set buyShield.money 6000", "set buyShield.ID 4", "wait 0.05");
 		Assert.True(shown("10K金币购买武器测试之剑，攻击力+200"));
 		run("touch sword");
 		Assert.Equal(5000, i("money"));
@@ -139,12 +139,16 @@ public class shops : play {
 		Assert.Equal(1, Engine.Find("sword").GetComponent<SpriteRenderer>().color.a);
 		run("touch shield");
 		Assert.Equal(5000, i("money"));
+		Assert.False(PlayerPrefs.HasKey("weaponID_4"));
+		run("set buyShield.money 5000", "touch shield");
+		Assert.Equal(0, i("money"));
+		Assert.Equal(0, PlayerPrefs.GetInt("weaponID_4", -1));
 	}
 
 	[Fact]
 	public void market_pays_the_rate_its_row_shows_and_keeps_wear_right() {
 		town();
-		save(("wear", "2#1"), ("gains", "1,0.98#4,1#2,1.03#"), ("saveGains", "1,0.98#4,1#2,1.03#"));
+		save(("wear", "2#1"), ("gains", "1,0.98#4,1#2,1.03#"));
 		start("market", camera, "market");
 		run("wait 0.05");
 		Assert.True(shown("匕首出售价格 176 z") && shown("小刀 [当前穿戴的]") && shown("盾牌 [当前穿戴的]"));
@@ -154,6 +158,7 @@ public class shops : play {
 		Assert.Equal("4#2#", s("weapon"));
 		Assert.Equal("1#1", s("wear"));
 		Assert.Equal("1," + (0.98f - 0.02f) + "#4,1#2,1.03#", s("saveGains"));
+		Assert.Equal(s("saveGains"), s("gains"));
 	}
 
 	[Fact]
@@ -161,6 +166,8 @@ public class shops : play {
 		town();
 		start("market", camera, "market");
 		run("wait 0.05");
+		click("出售");
+		Assert.DoesNotContain(log, l => l.Contains("Exception"));
 		click("匕首 [当前穿戴的]");
 		click("出售");
 		Assert.Equal(8000, i("money"));
@@ -172,6 +179,9 @@ public class shops : play {
 		town();
 		start("materialsMarket", camera, "materialsMarket");
 		run("wait 0.05");
+		click("出售");
+		Assert.DoesNotContain(log, l => l.Contains("Exception"));
+		Assert.Equal(8000, i("money"));
 		click("木材 售价:" + sellOf(1004) + "z 拥有3个");
 		click("出售");
 		Assert.Equal(8000 + sellOf(1004), i("money"));
@@ -219,12 +229,12 @@ public class shops : play {
 		Assert.Equal(10000, i("money"));
 		Assert.Equal(0, i("loan"));
 
-		save(("money", 70000), ("loan", 60000));
+		save(("money", 75000), ("loan", 60000));
 		start("bank", "camera=playerConfig");
 		run("wait 0.05");
 		start("labour", "camera=playerConfig", "punishGame");
 		run("wait 0.05");
-		Assert.Equal(10000, i("money"));
+		Assert.Equal(15000, i("money"));
 	}
 
 	[Fact]
@@ -263,6 +273,7 @@ public class shops : play {
 		start("craft", "fitItemUI");
 		run("wait 0");
 		Assert.True(shown("材料不足"));
+		Assert.False(shown("合成"));
 	}
 
 	[Fact]
@@ -287,9 +298,11 @@ public class shops : play {
 	[Fact]
 	public void catalogues_keep_the_last_entry_for_unknown_numbers() {
 		items.id(2004);
-		Assert.Equal(("小瓶体力水", 5, 50, 3, "vp +"), (items.itemName, items.effect, items.buy, items.itemClass, items.att));
+		Assert.Equal(("小瓶体力水", 10, 50, 3, "vp +"), (items.itemName, items.effect, items.buy, items.itemClass, items.att));
 		items.id(9999);
 		Assert.Equal("小瓶体力水", items.itemName);
+		items.id(12);
+		Assert.Equal((0, "str +"), (items.itemClass, items.att));
 		task.id(2);
 		Assert.Equal((1002, 1, 10, 20, 400), (task.itemID, task.minNum, task.maxNum, task.moneyMin, task.moneyMax));
 		monsters.id(1);

@@ -34,9 +34,12 @@ public class world : play {
 	public void no_road_stops_with_a_tip() {
 		town();
 		start("forest", camera, "Player=CharacterMove");
-		run("wait 0.05", "collide Player no_road", "wait 0.05");
+		run("wait 0.05", "key right down", "collide Player no_road", "wait 0.05");
 		Assert.Equal("不要往前走了", topUI.tipsName);
 		Assert.True(shown("不要往前走了"));
+		float x = Engine.Find("Player").transform.position.x;
+		run("wait 0.5", "key right up");
+		Assert.Equal(x, Engine.Find("Player").transform.position.x);
 	}
 
 	[Fact]
@@ -129,7 +132,8 @@ public class world : play {
 	[Fact]
 	public void a_collected_star_stays_gone() {
 		town();
-		star.eventIdSave = 0;
+		start("forest", "star=star");
+		run("wait 0.05");
 		save(("forest_star", "0#1"));
 		start("forest", "star=star");
 		run("wait 0.05");
