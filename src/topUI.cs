@@ -130,8 +130,6 @@ public class topUI : MonoBehaviour
         string.Empty
     };
 
-    private string text;
-
     private string daily;
 
     private static float next;
@@ -160,36 +158,34 @@ public class topUI : MonoBehaviour
     private void Start()
     {
         getDaily();
-        text = PlayerPrefs.GetString("weapon");
-        var array = text.Split('#');
+        var weapons = PlayerPrefs.GetString("weapon").Split('#');
         // Starting at 1 and reading i - 1 skips the empty element after the trailing '#'.
-        for (var i = 1; i < array.Length; i++)
+        for (var i = 1; i < weapons.Length; i++)
         {
-            items.id(int.Parse(array[i - 1]));
+            items.id(int.Parse(weapons[i - 1]));
             if (items.itemClass == 0)
             {
-                weaponID.Add(int.Parse(array[i - 1]));
+                weaponID.Add(int.Parse(weapons[i - 1]));
             }
 
             if (items.itemClass == 1)
             {
-                armorID.Add(int.Parse(array[i - 1]));
+                armorID.Add(int.Parse(weapons[i - 1]));
             }
         }
 
-        var text2 = PlayerPrefs.GetString("wear");
-        var array2 = text2.Split('#');
+        var wear = PlayerPrefs.GetString("wear").Split('#');
         // "wear" stores 1-based slot indexes into weaponID and armorID; 0 means nothing equipped.
         // Example: "2#0" equips the second owned weapon and no armor.
-        if (int.Parse(array2[0]) > 0 && int.Parse(array2[0]) <= weaponID.Count)
+        if (int.Parse(wear[0]) > 0 && int.Parse(wear[0]) <= weaponID.Count)
         {
-            items.id(weaponID[int.Parse(array2[0]) - 1]);
+            items.id(weaponID[int.Parse(wear[0]) - 1]);
             playerConfig.weaponStr = items.effect;
         }
 
-        if (int.Parse(array2[1]) > 0 && int.Parse(array2[1]) <= armorID.Count)
+        if (int.Parse(wear[1]) > 0 && int.Parse(wear[1]) <= armorID.Count)
         {
-            items.id(armorID[int.Parse(array2[1]) - 1]);
+            items.id(armorID[int.Parse(wear[1]) - 1]);
             // The armor effect goes into weaponDef, which is the field the armor equip and unequip
             // code also uses.
             playerConfig.weaponDef = items.effect;
@@ -216,13 +212,13 @@ public class topUI : MonoBehaviour
         // Shown maximum is 15 + level, e.g. 25 at level 10, while potions cap stamina at 30 + 2 *
         // level. The two limits differ.
         GUI.Label(new Rect(560f * m_fScaleWidth, 2f * m_fScaleHeight, 280f * m_fScaleWidth, 48f * m_fScaleHeight),
-            string.Concat(string.Empty, gameConfig.Vit, " / ", 15 + 1 * gameConfig.level));
+            gameConfig.Vit + " / " + (15 + 1 * gameConfig.level));
         GUI.skin = _topUI2;
         GUI.skin.label.fontSize = (int)Mathf.Round(22f * m_fScaleWidth);
         GUI.Label(new Rect(4f * m_fScaleWidth, 34f * m_fScaleWidth, 200f * m_fScaleWidth, 50f * m_fScaleHeight),
             "Lv  " + gameConfig.level);
         GUI.Label(new Rect(80f * m_fScaleWidth, 2f * m_fScaleHeight, 300f * m_fScaleWidth, 50f * m_fScaleHeight),
-            string.Concat(gameConfig.t_year, "年", gameConfig.t_month, "月", gameConfig.t_day, "日"));
+            gameConfig.t_year + "年" + gameConfig.t_month + "月" + gameConfig.t_day + "日");
         GUI.Label(new Rect(80f * m_fScaleWidth, 2f * m_fScaleHeight, 150f * m_fScaleWidth, 150f * m_fScaleHeight),
             "星星：" + PlayerPrefs.GetInt("star"));
         // The exp bar width is exp * 746 / maxExp in integer math if both are ints, e.g. 50/200
@@ -233,7 +229,7 @@ public class topUI : MonoBehaviour
         GUI.skin = topUISkin;
         GUI.skin.label.fontSize = (int)Mathf.Round(22f * m_fScaleWidth);
         GUI.Label(new Rect(500f * m_fScaleWidth, 35f * m_fScaleHeight, 300f * m_fScaleWidth, 31f * m_fScaleHeight),
-            string.Concat(string.Empty, gameConfig.exp, " / ", gameConfig.maxExp));
+            gameConfig.exp + " / " + gameConfig.maxExp);
         GUI.Label(new Rect(875f * m_fScaleWidth, -4f * m_fScaleHeight, 90f * m_fScaleWidth, 69f * m_fScaleHeight),
             new GUIContent(Resources.Load<Texture2D>("gui/setupBank")));
         GUI.Label(new Rect(15f * m_fScaleWidth, 10f * m_fScaleHeight, 86f * m_fScaleWidth, 86f * m_fScaleHeight),
@@ -316,21 +312,21 @@ public class topUI : MonoBehaviour
                                     // "drug" holds counts by slot; slots 0-2 are summed as HP
                                     // potions and 3-5 as stamina potions. Fewer than six fields
                                     // throws.
-                                    var array = PlayerPrefs.GetString("drug").Split('#');
-                                    var num = int.Parse(array[0]) + int.Parse(array[1]) + int.Parse(array[2]);
-                                    var num2 = int.Parse(array[3]) + int.Parse(array[4]) + int.Parse(array[5]);
-                                    Debug.Log(num2);
+                                    var drugs = PlayerPrefs.GetString("drug").Split('#');
+                                    var hpDrugs = int.Parse(drugs[0]) + int.Parse(drugs[1]) + int.Parse(drugs[2]);
+                                    var vitDrugs = int.Parse(drugs[3]) + int.Parse(drugs[4]) + int.Parse(drugs[5]);
+                                    Debug.Log(vitDrugs);
                                     // Only one warning shows, in order: HP potions, then stamina
                                     // potions, then low stamina. Each confirm dialog goes on to
                                     // gotoworld.
-                                    if (num < 3)
+                                    if (hpDrugs < 3)
                                     {
                                         tipsName = "HP药买了吗";
                                         tipsTips = "你身上的HP药加起来都不够3瓶，确定要去野外？";
                                         tipTrue = "gotoworld";
                                         tipBoxTorF = true;
                                     }
-                                    else if (num2 < 3)
+                                    else if (vitDrugs < 3)
                                     {
                                         tipsName = "体力药买了吗";
                                         tipsTips = "你身上的体力药加起来都不够3瓶，确定要去野外？";
@@ -420,40 +416,40 @@ public class topUI : MonoBehaviour
                     }
 
                     GUI.skin.box.fontSize = (int)Mathf.Round(18f * m_fScaleWidth);
-                    var text = string.Empty;
+                    var questHint = string.Empty;
                     // The quest hint covers only the listed story values; any other value shows
                     // the fallback text with the raw id.
                     switch (PlayerPrefs.GetInt("story"))
                     {
                         case 4:
-                            text = "去酒馆继续工作";
+                            questHint = "去酒馆继续工作";
                             break;
                         case 5:
-                            text = "去木匠店会见老板";
+                            questHint = "去木匠店会见老板";
                             break;
                         case 6:
-                            text = "去酒馆继续工作";
+                            questHint = "去酒馆继续工作";
                             break;
                         case 9:
-                            text = "去青之森采集药材";
+                            questHint = "去青之森采集药材";
                             break;
                         case 10:
-                            text = "从青之森前往兰蒂城";
+                            questHint = "从青之森前往兰蒂城";
                             break;
                         case 11:
-                            text = "从青之森前往兰蒂城";
+                            questHint = "从青之森前往兰蒂城";
                             break;
                         case 12:
-                            text = "从青之森前往兰蒂城";
+                            questHint = "从青之森前往兰蒂城";
                             break;
                         default:
-                            text = "当前故事ID" + PlayerPrefs.GetInt("story") + "，出现了异常BUG";
+                            questHint = "当前故事ID" + PlayerPrefs.GetInt("story") + "，出现了异常BUG";
                             break;
                     }
 
                     GUI.Box(
                         new Rect(20f * m_fScaleWidth, 420f * m_fScaleHeight, 400f * m_fScaleWidth,
-                            30f * m_fScaleHeight), text);
+                            30f * m_fScaleHeight), questHint);
                 }
 
                 if (Application.loadedLevelName == "kuerCity")
@@ -494,8 +490,7 @@ public class topUI : MonoBehaviour
                     {
                         // Story 1 plays the story scene first; after that the tavern opens
                         // rentShop.
-                        var num2 = PlayerPrefs.GetInt("story");
-                        if (num2 == 1)
+                        if (PlayerPrefs.GetInt("story") == 1)
                         {
                             StartCoroutine(dosth("story1", false, click));
                         }
@@ -555,18 +550,18 @@ public class topUI : MonoBehaviour
                 {
                     // "material" counts by slot: 3 is wood and 4 is herbs, matching the names
                     // checked in itemDescription.
-                    var array2 = PlayerPrefs.GetString("material").Split('#');
+                    var material = PlayerPrefs.GetString("material").Split('#');
                     switch (PlayerPrefs.GetInt("story"))
                     {
                         case 2:
                         {
-                            var num3 = int.Parse(array2[3]);
+                            var wood = int.Parse(material[3]);
                             if (GUI.Button(
                                     new Rect(120f * m_fScaleWidth, 75f * m_fScaleHeight, 300f * m_fScaleWidth,
                                         50f * m_fScaleHeight),
-                                    "木材委托：" + num3 + "/1"))
+                                    "木材委托：" + wood + "/1"))
                             {
-                                if (num3 < 1)
+                                if (wood < 1)
                                 {
                                     tipsName = "数量还不够";
                                     tipsTips = "数量还不够呢，快去收集齐吧";
@@ -604,13 +599,13 @@ public class topUI : MonoBehaviour
                             break;
                         case 9:
                         {
-                            var num3 = int.Parse(array2[4]);
+                            var herbs = int.Parse(material[4]);
                             if (GUI.Button(
                                     new Rect(120f * m_fScaleWidth, 75f * m_fScaleHeight, 300f * m_fScaleWidth,
                                         50f * m_fScaleHeight),
-                                    "药草委托：" + num3 + "/20"))
+                                    "药草委托：" + herbs + "/20"))
                             {
-                                if (num3 < 20)
+                                if (herbs < 20)
                                 {
                                     tipsName = "数量还不够";
                                     tipsTips = "数量还不够呢，快去收集齐吧";
@@ -812,8 +807,7 @@ public class topUI : MonoBehaviour
             GUI.Box(
                 new Rect(650f * m_fScaleWidth, 360f * m_fScaleHeight, 300f * m_fScaleWidth, 140f * m_fScaleHeight),
                 string.Empty);
-            var text = PlayerPrefs.GetString("wear");
-            var array = text.Split('#');
+            var wear = PlayerPrefs.GetString("wear").Split('#');
             switch (toolbarInt)
             {
                 case 0:
@@ -821,7 +815,7 @@ public class topUI : MonoBehaviour
                     // On a tab change the selection starts on the equipped slot from "wear".
                     if (toolbarTmp != toolbarInt)
                     {
-                        selectionGridInt = int.Parse(array[0]);
+                        selectionGridInt = int.Parse(wear[0]);
                         toolbarTmp = toolbarInt;
                     }
 
@@ -837,7 +831,7 @@ public class topUI : MonoBehaviour
                                     50f * m_fScaleHeight), "卸下装备"))
                         {
                             playerConfig.weaponStr = 0;
-                            PlayerPrefs.SetString("wear", selectionGridInt + "#" + array[1]);
+                            PlayerPrefs.SetString("wear", selectionGridInt + "#" + wear[1]);
                         }
                     }
 
@@ -914,7 +908,7 @@ public class topUI : MonoBehaviour
                 {
                     if (toolbarTmp != toolbarInt)
                     {
-                        selectionGridInt = int.Parse(array[1]);
+                        selectionGridInt = int.Parse(wear[1]);
                         toolbarTmp = toolbarInt;
                     }
 
@@ -928,7 +922,7 @@ public class topUI : MonoBehaviour
                                     50f * m_fScaleHeight), "卸下装备"))
                         {
                             playerConfig.weaponDef = 0;
-                            PlayerPrefs.SetString("wear", array[0] + "#" + selectionGridInt);
+                            PlayerPrefs.SetString("wear", wear[0] + "#" + selectionGridInt);
                         }
                     }
 
@@ -1044,24 +1038,23 @@ public class topUI : MonoBehaviour
                         };
                         toolbarIntSave = toolbarInt;
                         selectionGridIntSave = selectionGridInt;
-                        var text2 = PlayerPrefs.GetString("material");
-                        array = text2.Split('#');
-                        var num = 0;
-                        // Materials with count 0 are skipped, so grid cells are packed. num counts
+                        var material = PlayerPrefs.GetString("material").Split('#');
+                        var cell = 0;
+                        // Materials with count 0 are skipped, so grid cells are packed. cell counts
                         // shown cells while 1001 + k keeps the slot's item id; Length - 1 skips
                         // the empty part after the trailing '#'.
-                        for (var k = 0; k < array.Length - 1; k++)
+                        for (var k = 0; k < material.Length - 1; k++)
                         {
-                            if (int.Parse(array[k]) != 0)
+                            if (int.Parse(material[k]) != 0)
                             {
-                                selectionStrings[num] = "图标";
-                                if (selectionGridInt == num)
+                                selectionStrings[cell] = "图标";
+                                if (selectionGridInt == cell)
                                 {
                                     items.id(1001 + k);
-                                    items.num = int.Parse(array[k]);
+                                    items.num = int.Parse(material[k]);
                                 }
 
-                                num++;
+                                cell++;
                             }
                         }
                     }
@@ -1075,8 +1068,7 @@ public class topUI : MonoBehaviour
             GUI.skin.button.fontSize = (int)Mathf.Round(30f * m_fScaleWidth);
             GUI.skin.box.fontSize = (int)Mathf.Round(30f * m_fScaleWidth);
             GUI.Label(new Rect(700f * m_fScaleWidth, 400f * m_fScaleHeight, 300f * m_fScaleWidth, 250f * m_fScaleHeight), "STR:" + playerConfig.playerStr + " DEF:" + playerConfig.playerDef);
-            var text3 = PlayerPrefs.GetString("wear");
-            var wearStrings = text3.Split('#');
+            var wearStrings = PlayerPrefs.GetString("wear").Split('#');
             // The equipped names are cached and reloaded only when "wear" changes, because
             // items.id overwrites the shared item state; the selected item is then reloaded.
             if (saveWeapon != int.Parse(wearStrings[0]))
@@ -1334,36 +1326,36 @@ public class topUI : MonoBehaviour
                 vitMode = false;
             }
 
-            var text = PlayerPrefs.GetString("drug");
-            var array = text.Split('#');
-            var num2 = 0;
+            var drug = PlayerPrefs.GetString("drug");
+            var drugs = drug.Split('#');
+            var row = 0;
             // Potion slots map to item ids 2001 + index, and only class 3 items (stamina) get a
-            // button; num2 places each button 65 units below the one before.
-            for (var l = 0; l < array.Length - 1; l++)
+            // button; row places each button 65 units below the one before.
+            for (var l = 0; l < drugs.Length - 1; l++)
             {
                 items.id(2001 + l);
                 if (items.itemClass == 3)
                 {
-                    num2++;
+                    row++;
                     if (GUI.Button(
-                            new Rect(350f * m_fScaleWidth, (150 + num2 * 65) * m_fScaleHeight,
+                            new Rect(350f * m_fScaleWidth, (150 + row * 65) * m_fScaleHeight,
                                 300f * m_fScaleWidth, 60f * m_fScaleHeight),
-                            items.itemName + string.Empty + array[l] + "瓶"))
+                            items.itemName + string.Empty + drugs[l] + "瓶"))
                     {
-                        if (int.Parse(array[l]) > 0)
+                        if (int.Parse(drugs[l]) > 0)
                         {
                             gameConfig.Vit += items.effect;
                             PlayerPrefs.SetInt("Vit", gameConfig.Vit);
-                            array[l] = (int.Parse(array[l]) - 1).ToString();
-                            text = string.Empty;
+                            drugs[l] = (int.Parse(drugs[l]) - 1).ToString();
+                            drug = string.Empty;
                             // Reusing l as the rebuild index leaves it at Length - 1, which ends
                             // the outer loop after any use, so only one potion is used per click.
-                            for (l = 0; l < array.Length - 1; l++)
+                            for (l = 0; l < drugs.Length - 1; l++)
                             {
-                                text = text + array[l] + "#";
+                                drug = drug + drugs[l] + "#";
                             }
 
-                            PlayerPrefs.SetString("drug", text);
+                            PlayerPrefs.SetString("drug", drug);
                             // The cap of 30 + 2 * level applies to gameConfig.Vit only after "Vit"
                             // has already been saved without the cap.
                             if (gameConfig.Vit > 30 + 2 * gameConfig.level)
@@ -1607,8 +1599,7 @@ public class topUI : MonoBehaviour
         GUI.skin.label.fontSize = (int)Mathf.Round(30f * m_fScaleWidth);
         GUI.skin.button.fontSize = (int)Mathf.Round(30f * m_fScaleWidth);
         GUI.skin.box.fontSize = (int)Mathf.Round(30f * m_fScaleWidth);
-        var text = PlayerPrefs.GetString("wear");
-        var array = text.Split('#');
+        var wear = PlayerPrefs.GetString("wear").Split('#');
         if (items.effect != 0)
         {
             if (items.itemClass == 0)
@@ -1619,7 +1610,7 @@ public class topUI : MonoBehaviour
                     playerConfig.weaponStr = items.effect;
                     // The grid cell is 1-based like the "wear" slots, so the saved index matches
                     // the weaponID position used in Start.
-                    PlayerPrefs.SetString("wear", selectionGridInt + "#" + array[1]);
+                    PlayerPrefs.SetString("wear", selectionGridInt + "#" + wear[1]);
                 }
             }
 
@@ -1633,7 +1624,7 @@ public class topUI : MonoBehaviour
                             50f * m_fScaleHeight), "装备"))
                 {
                     playerConfig.weaponDef = items.effect;
-                    PlayerPrefs.SetString("wear", array[0] + "#" + selectionGridInt);
+                    PlayerPrefs.SetString("wear", wear[0] + "#" + selectionGridInt);
                 }
             }
         }
@@ -1647,33 +1638,32 @@ public class topUI : MonoBehaviour
         {
             if (selectionStrings[selectionGridInt] == "图标")
             {
-                var text2 = PlayerPrefs.GetString("material");
-                array = text2.Split('#');
+                var material = PlayerPrefs.GetString("material").Split('#');
                 // The count is picked by comparing item names to fixed material slots 0-4; a
                 // material with any other name keeps the num the materials tab read for it.
                 if (items.itemName == "怪之皮")
                 {
-                    items.num = int.Parse(array[0]);
+                    items.num = int.Parse(material[0]);
                 }
 
                 if (items.itemName == "怪之骨")
                 {
-                    items.num = int.Parse(array[1]);
+                    items.num = int.Parse(material[1]);
                 }
 
                 if (items.itemName == "怪之牙")
                 {
-                    items.num = int.Parse(array[2]);
+                    items.num = int.Parse(material[2]);
                 }
 
                 if (items.itemName == "木材")
                 {
-                    items.num = int.Parse(array[3]);
+                    items.num = int.Parse(material[3]);
                 }
 
                 if (items.itemName == "普通药草")
                 {
-                    items.num = int.Parse(array[4]);
+                    items.num = int.Parse(material[4]);
                 }
 
                 GUI.Box(
@@ -1698,34 +1688,34 @@ public class topUI : MonoBehaviour
     /// </summary>
     private void sleepMarketPriceRecover()
     {
-        var text = PlayerPrefs.GetString("saveGains");
-        var array = text.Split('#');
-        text = string.Empty;
-        for (var i = 0; i < array.Length - 1; i++)
+        var gains = PlayerPrefs.GetString("saveGains");
+        var entries = gains.Split('#');
+        gains = string.Empty;
+        for (var i = 0; i < entries.Length - 1; i++)
         {
-            var array2 = array[i].Split(',');
+            var entry = entries[i].Split(',');
             // Random.Range(int, int) excludes the upper bound, so the step is -0.02 to +0.04 in
             // steps of 0.01. Prices drift upward on average: 1.00 can become 0.98 to 1.04.
-            var num = float.Parse(array2[1], System.Globalization.CultureInfo.InvariantCulture) + UnityEngine.Random.Range(-2, 5) * 0.01f;
+            var rate = float.Parse(entry[1], System.Globalization.CultureInfo.InvariantCulture) + UnityEngine.Random.Range(-2, 5) * 0.01f;
             // The factor is clamped to 0.1 to 2.0 after the random step.
-            if (num < 0.1)
+            if (rate < 0.1)
             {
-                num = 0.1f;
+                rate = 0.1f;
             }
 
-            if (num > 2.0)
+            if (rate > 2.0)
             {
-                num = 2f;
+                rate = 2f;
             }
 
-            text = text + array2[0] + ",";
+            gains = gains + entry[0] + ",";
             // Written and read with '.' whatever the culture, so it never clashes with the ','
             // separator.
-            text = text + num.ToString(System.Globalization.CultureInfo.InvariantCulture) + "#";
+            gains = gains + rate.ToString(System.Globalization.CultureInfo.InvariantCulture) + "#";
         }
 
-        PlayerPrefs.SetString("gains", text);
-        PlayerPrefs.SetString("saveGains", text);
+        PlayerPrefs.SetString("gains", gains);
+        PlayerPrefs.SetString("saveGains", gains);
     }
 
     /// <summary>
@@ -1780,10 +1770,10 @@ public class topUI : MonoBehaviour
     private void getDaily()
     {
         daily = PlayerPrefs.GetString("daily");
-        var array = daily.Split('#');
-        gameConfig.t_year = int.Parse(array[0]);
-        gameConfig.t_month = int.Parse(array[1]);
-        gameConfig.t_day = int.Parse(array[2]);
+        var date = daily.Split('#');
+        gameConfig.t_year = int.Parse(date[0]);
+        gameConfig.t_month = int.Parse(date[1]);
+        gameConfig.t_day = int.Parse(date[2]);
     }
 
     /// <summary>
