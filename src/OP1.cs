@@ -47,7 +47,7 @@ public class OP1 : MonoBehaviour {
 		
 		GUI.Box(new Rect(0 * m_fScaleWidth, 500 * m_fScaleHeight, 960 * m_fScaleWidth, 50 * m_fScaleHeight),txt);
 		if(GUI.Button(new Rect(0 * m_fScaleWidth, 0 * m_fScaleHeight, 100 * m_fScaleWidth, 50 * m_fScaleHeight), "跳过")){
-			StartCoroutine(topUI.dosth("story1",false,null));
+			StartCoroutine(topUI.changeScene("story1",false,null));
 		}
 	}
 	
@@ -116,6 +116,6 @@ public class OP1 : MonoBehaviour {
 		Camera.main.GetComponent<AudioSource>().clip = knock;
 		Camera.main.GetComponent<AudioSource>().Play();
 		yield return new WaitForSeconds(3);
-		StartCoroutine(topUI.dosth("story1",false,null));
+		StartCoroutine(topUI.changeScene("story1",false,null));
 	}
 }

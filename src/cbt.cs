@@ -75,7 +75,7 @@ public class cbt : MonoBehaviour {
 		{
 		if(GUI.Button (new Rect(550*m_fScaleWidth,120*m_fScaleHeight,300*m_fScaleWidth,80*m_fScaleHeight),"Stage BOSS"))	
 		{
-			StartCoroutine(topUI.dosth("story13",true,null));
+			StartCoroutine(topUI.changeScene("story13",true,null));
 		}
 		}
 		GUI.Label (new Rect(550*m_fScaleWidth,320*m_fScaleHeight,300*m_fScaleWidth,80*m_fScaleHeight),"青之森的无尽限时模式可获得一定金币哦");

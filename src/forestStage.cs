@@ -19,7 +19,7 @@ public class forestStage : MonoBehaviour {
 		if(GUI.Button (new Rect(550*m_fScaleWidth,120*m_fScaleHeight,300*m_fScaleWidth,80*m_fScaleHeight),"青之森区域1"))	
 		{
 			playerConfig.stage=1;
-			StartCoroutine(topUI.dosth("forest_stage1",false,null));
+			StartCoroutine(topUI.changeScene("forest_stage1",false,null));
 		}
 		}
 		if(PlayerPrefs.GetInt("story")>=10)
@@ -28,7 +28,7 @@ public class forestStage : MonoBehaviour {
 		if(GUI.Button (new Rect(550*m_fScaleWidth,120*m_fScaleHeight,300*m_fScaleWidth,80*m_fScaleHeight),"无尽森林（封测开放）"))	
 		{
 			playerConfig.stage=Mathf.Max(1,PlayerPrefs.GetInt("CBT2")-3);
-			StartCoroutine(topUI.dosth("forest_stage2",false,null));
+			StartCoroutine(topUI.changeScene("forest_stage2",false,null));
 		}
 		}
 	}

@@ -22,7 +22,7 @@ public class forest_stage1 : MonoBehaviour {
 		if(playerConfig.stage==10)
 		if(GUI.Button (new Rect(550*m_fScaleWidth,120*m_fScaleHeight,300*m_fScaleWidth,80*m_fScaleHeight),"Stage BOSS"))	
 		{
-			StartCoroutine(topUI.dosth("story13",true,null));
+			StartCoroutine(topUI.changeScene("story13",true,null));
 		}
 		
 		GUI.Label (new Rect(550*m_fScaleWidth,320*m_fScaleHeight,300*m_fScaleWidth,80*m_fScaleHeight),"达成目标"+((playerConfig.stage-1)*10)+"%");

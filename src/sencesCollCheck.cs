@@ -45,7 +45,7 @@ public class sencesCollCheck : MonoBehaviour {
 			}
 			else {
 				star.eventIdSave = 0;
-				StartCoroutine(topUI.dosth(sences,BGMCheck,null));
+				StartCoroutine(topUI.changeScene(sences,BGMCheck,null));
 			}
 		}
 	}

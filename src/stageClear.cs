@@ -44,7 +44,7 @@ public class stageClear : MonoBehaviour {
 		if(!touchCheck){
 			if(VitCheck){
 				if(gameConfig.Vit>0){
-					StartCoroutine(topUI.dosth(N,true,null));
+					StartCoroutine(topUI.changeScene(N,true,null));
 				}
 				else return;
 			}
@@ -58,7 +58,7 @@ public class stageClear : MonoBehaviour {
 				topUI.tipsTips="下一个关卡开启了";
 				Camera.main.SendMessage("tipsBox");
 				playerConfig.eventId.Clear();
-				StartCoroutine(topUI.dosth(N,false,click));
+				StartCoroutine(topUI.changeScene(N,false,click));
 
 
 

@@ -148,7 +148,7 @@ public class stageList : MonoBehaviour {
 				else {
 					S = 5*senceState -selectionGridInt;
 				}
-				StartCoroutine(topUI.dosth("stage"+S,false,null));
+				StartCoroutine(topUI.changeScene("stage"+S,false,null));
 			}
 			if(GUI.Button(new Rect(80 * m_fScaleWidth, 0 * m_fScaleHeight, 100 * m_fScaleWidth, 50 * m_fScaleHeight), "返回")){
      			nextTime = Time.time;

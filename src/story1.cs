@@ -469,49 +469,49 @@ public class story1 : MonoBehaviour {
 						switch (PlayerPrefs.GetInt("story")) {
 							case -1:
 								PlayerPrefs.SetInt("story", -2);
-								StartCoroutine(topUI.dosth("title",true,null));
+								StartCoroutine(topUI.changeScene("title",true,null));
 								break;
 							case -2:
 								PlayerPrefs.SetInt("story", 1);
 								topUI.tipsName = "进入场所";
 								topUI.tipsTips = "点击【酒馆】就可以进入对应场所了，以后会陆续开放其它的场所哦";
 								topUI.tipBoxThen = true;
-								StartCoroutine(topUI.dosth("kuerCity",false,null));
+								StartCoroutine(topUI.changeScene("kuerCity",false,null));
 								break;
 							case 1:
 								PlayerPrefs.SetInt("story", 2);
 								topUI.tipsName = "怎样去青之森";
 								topUI.tipsTips = "【离开】酒馆-选择【野外探险】-找到青之森";
 								topUI.tipBoxThen = true;
-								StartCoroutine(topUI.dosth("rentShop",false,null));
+								StartCoroutine(topUI.changeScene("rentShop",false,null));
 								break;
 							case 2:
 								PlayerPrefs.SetInt("story", 3);
 								getItem.giveMaterial(1004, 1);
 								// Reloads this same scene, which then plays the block for the
 								// value just saved.
-								StartCoroutine(topUI.dosth("story1",false,null));				
+								StartCoroutine(topUI.changeScene("story1",false,null));				
 								break;
 							case 3:
 								PlayerPrefs.SetInt("story", 4);
 								topUI.tipsName = "家功能开启";
 								topUI.tipsTips = "现在可以回家了，离开野外场景时间会自动增加，要注意按时交房租";
 								topUI.tipBoxThen = true;
-								StartCoroutine(topUI.dosth("home", false, null));
+								StartCoroutine(topUI.changeScene("home", false, null));
 								break;
 							case 4:
 								PlayerPrefs.SetInt("story", 5);
 								topUI.tipsName = "体力";
 								topUI.tipsTips = "你有注意吗，战斗以及拾取物品都会减少体力的，没有体力就需要休息（时间会前进1天）";
 								topUI.tipBoxThen = true;
-								StartCoroutine(topUI.dosth("rentShop",false,null));
+								StartCoroutine(topUI.changeScene("rentShop",false,null));
 								break;
 							case 5:
 								PlayerPrefs.SetInt("story", 6);
 								topUI.tipsName = "获得主线目标";
 								topUI.tipsTips = "现在可以继续回到酒馆哦，以后如果不知道干什么就回家吧，家里会提醒你的";
 								topUI.tipBoxThen = true;
-								StartCoroutine(topUI.dosth("carpentryShop",false,null));				
+								StartCoroutine(topUI.changeScene("carpentryShop",false,null));				
 								break;
 							case 6:
 								PlayerPrefs.SetInt("story", 9);
@@ -521,38 +521,38 @@ public class story1 : MonoBehaviour {
 								topUI.tipsName = "获得了药水";
 								topUI.tipsTips = "柯德尔留下了10瓶红药和体力药，大概对战斗有帮助吧，另外【市场】和【武器店】也可以拜访了";
 								topUI.tipBoxThen = true;
-								StartCoroutine(topUI.dosth("rentShop",false,null));				
+								StartCoroutine(topUI.changeScene("rentShop",false,null));				
 								break;
 							case 9:
 								PlayerPrefs.SetInt("story", 10);
 								topUI.tipsName = "主线暂时结束";
 								topUI.tipsTips = "新的内容还在制作之中，有什么建议可以通过评论告知我们";
 								topUI.tipBoxThen = true;
-								StartCoroutine(topUI.dosth("rentShop",false,null));				
+								StartCoroutine(topUI.changeScene("rentShop",false,null));				
 								break;
 							case 10:
 								PlayerPrefs.SetInt("story", 11);
-								StartCoroutine(topUI.dosth("forest",true,null));
+								StartCoroutine(topUI.changeScene("forest",true,null));
 								break;
 							case 11:
 								PlayerPrefs.SetInt("story", 12);
-								StartCoroutine(topUI.dosth("forestDeep",true,null));
+								StartCoroutine(topUI.changeScene("forestDeep",true,null));
 								break;
 							case 12:
 								PlayerPrefs.SetInt("story", 13);
-								StartCoroutine(topUI.dosth("forestDeep",true,null));
+								StartCoroutine(topUI.changeScene("forestDeep",true,null));
 								break;
 							case 13:
 								PlayerPrefs.SetInt("story", 14);
-								StartCoroutine(topUI.dosth("worldmap",true,null));
+								StartCoroutine(topUI.changeScene("worldmap",true,null));
 								break;
 							case 14:
 								PlayerPrefs.SetInt("story", 15);
-								StartCoroutine(topUI.dosth("panguCave",true,null));
+								StartCoroutine(topUI.changeScene("panguCave",true,null));
 								break;
 							case 15:
 								PlayerPrefs.SetInt("story", 16);
-								StartCoroutine(topUI.dosth("worldmap",true,null));
+								StartCoroutine(topUI.changeScene("worldmap",true,null));
 								break;
 							// Cases 113 and 114 leave the story value unchanged, so this scene's
 							// end repeats when it is reached again.
@@ -560,74 +560,74 @@ public class story1 : MonoBehaviour {
 								topUI.tipsName = "前往青之森";
 								topUI.tipsTips = "野外开启了青之森，快去看看吧";
 								topUI.tipBoxThen = true;
-								StartCoroutine(topUI.dosth("home", false, null));
+								StartCoroutine(topUI.changeScene("home", false, null));
 								break;
 							case 114:
 								topUI.tipsName = "还有什么事情没做吗";
 								topUI.tipsTips = "把今天的事情做完就可以迎接明天的新任务了哦";
 								topUI.tipBoxThen = true;
-								StartCoroutine(topUI.dosth("carpentryShop", false, null));
+								StartCoroutine(topUI.changeScene("carpentryShop", false, null));
 								break;
 							case 115:
 								PlayerPrefs.SetInt("story", 116);
 								topUI.tipsName = "前往酒馆";
 								topUI.tipsTips = "去酒馆找妮可问问工作的事情呢？";
 								topUI.tipBoxThen = true;
-								StartCoroutine(topUI.dosth("home", false, null));
+								StartCoroutine(topUI.changeScene("home", false, null));
 								break;
 							case 116:
 								PlayerPrefs.SetInt("story", 117);
 								topUI.tipsName = "青之森已开启更远的路线";
 								topUI.tipsTips = "挑战到【青之森】的关底吧，为了更容易挑战，记得去购买武器和药水哦";
 								topUI.tipBoxThen = true;
-								StartCoroutine(topUI.dosth("rentShop", false, null));
+								StartCoroutine(topUI.changeScene("rentShop", false, null));
 								break;
 							case 117:
 								PlayerPrefs.SetInt("story", 118);
 								topUI.tipBoxThen = true;
 								// tipBoxThen is set without new tip text, so whatever tip text is
 								// already held in topUI is used.
-								StartCoroutine(topUI.dosth("story1", false, null));
+								StartCoroutine(topUI.changeScene("story1", false, null));
 								break;
 							case 118:
 								PlayerPrefs.SetInt("story", 119);
 								topUI.tipsName = "继续剧情";
 								topUI.tipsTips = "将今天的事情处理完吧，回家睡觉后就可以开始新剧情了";
 								topUI.tipBoxThen = true;
-								StartCoroutine(topUI.dosth("rentShop", false, null));
+								StartCoroutine(topUI.changeScene("rentShop", false, null));
 								break;
 							case 201:
 								PlayerPrefs.SetInt("story", 202);
-								StartCoroutine(topUI.dosth("story1",true,null));
+								StartCoroutine(topUI.changeScene("story1",true,null));
 								break;
 							case 202:
 								PlayerPrefs.SetInt("story", 203);
-								StartCoroutine(topUI.dosth("story1",true,null));
+								StartCoroutine(topUI.changeScene("story1",true,null));
 								break;
 							case 203:
 								PlayerPrefs.SetInt("story", 204);
-								StartCoroutine(topUI.dosth("story1",true,null));
+								StartCoroutine(topUI.changeScene("story1",true,null));
 								break;
 							case 204:
 								PlayerPrefs.SetInt("story", 205);
 								topUI.tipsName = "继续剧情";
 								topUI.tipsTips = "将今天的事情处理完吧，回家睡觉后就可以开始新剧情了";
 								topUI.tipBoxThen = true;
-								StartCoroutine(topUI.dosth("rentShop",false,null));
+								StartCoroutine(topUI.changeScene("rentShop",false,null));
 								break;
 							case 205:
 								PlayerPrefs.SetInt("story", 206);
 								topUI.tipsName = "森林通道场景开启了";
 								topUI.tipsTips = "就是这样哦";
 								topUI.tipBoxThen = true;
-								StartCoroutine(topUI.dosth("rentShop",false,null));
+								StartCoroutine(topUI.changeScene("rentShop",false,null));
 								break;
 							case 206:
 								PlayerPrefs.SetInt("story", 207);
 								topUI.tipsName = "故事结束";
 								topUI.tipsTips = "请期待下周的更新哦";
 								topUI.tipBoxThen = true;
-								StartCoroutine(topUI.dosth("landy", false, null));
+								StartCoroutine(topUI.changeScene("landy", false, null));
 								break;
 							// An unknown value sends the player home with an error tip and leaves
 							// the saved value as it is.
@@ -635,7 +635,7 @@ public class story1 : MonoBehaviour {
 								topUI.tipsName = "故事出现问题";
 								topUI.tipsTips = "找不到故事内容，请将这个问题反馈给开发者";
 								topUI.tipBoxThen = true;
-								StartCoroutine(topUI.dosth("home", false, null));
+								StartCoroutine(topUI.changeScene("home", false, null));
 								break;
 						}
 					}

@@ -99,11 +99,11 @@ public class story14 : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// The name is kept, but this method moves to the story15 scene through topUI.dosth.
+	/// The name is kept, but this method moves to the story15 scene through topUI.changeScene.
 	/// </summary>
 	void goBattle ()
 	{
 		// The "story15" string must match that scene's name.
-		StartCoroutine (topUI.dosth ("story15", true, null));
+		StartCoroutine (topUI.changeScene ("story15", true, null));
 	}
 }

@@ -274,11 +274,11 @@ public class topUI : MonoBehaviour
                                 if (Application.loadedLevelName == "worldmap" ||
                                     Application.loadedLevelName == "stagedemo")
                                 {
-                                    StartCoroutine(dosth("home", true, click));
+                                    StartCoroutine(changeScene("home", true, click));
                                 }
                                 else if (Application.loadedLevelName != "home")
                                 {
-                                    StartCoroutine(dosth("home", false, click));
+                                    StartCoroutine(changeScene("home", false, click));
                                 }
                             }
                         }
@@ -358,11 +358,11 @@ public class topUI : MonoBehaviour
                         {
                             if (Application.loadedLevelName == "worldmap" || Application.loadedLevelName == "stagedemo")
                             {
-                                StartCoroutine(dosth("kuerCity", true, click));
+                                StartCoroutine(changeScene("kuerCity", true, click));
                             }
                             else if (Application.loadedLevelName != "kuerCity")
                             {
-                                StartCoroutine(dosth("kuerCity", false, click));
+                                StartCoroutine(changeScene("kuerCity", false, click));
                             }
                         }
 
@@ -405,14 +405,14 @@ public class topUI : MonoBehaviour
                             new Rect(700f * m_fScaleWidth, 280f * m_fScaleHeight, 180f * m_fScaleWidth,
                                 50f * m_fScaleHeight), "交房租"))
                     {
-                        StartCoroutine(dosth("rentShop", false, click));
+                        StartCoroutine(changeScene("rentShop", false, click));
                     }
 
                     if (gameConfig.debugMode && GUI.Button(
                             new Rect(100f * m_fScaleWidth, 280f * m_fScaleHeight, 180f * m_fScaleWidth,
                                 50f * m_fScaleHeight), "修改器"))
                     {
-                        StartCoroutine(dosth("debugMode", false, click));
+                        StartCoroutine(changeScene("debugMode", false, click));
                     }
 
                     GUI.skin.box.fontSize = (int)Mathf.Round(18f * m_fScaleWidth);
@@ -460,28 +460,28 @@ public class topUI : MonoBehaviour
                             new Rect(150f * m_fScaleWidth, 180f * m_fScaleHeight, 120f * m_fScaleWidth,
                                 200f * m_fScaleHeight), "武器店"))
                     {
-                        StartCoroutine(dosth("weaponShop", false, click));
+                        StartCoroutine(changeScene("weaponShop", false, click));
                     }
 
                     if (PlayerPrefs.GetInt("story") > 8 && GUI.Button(
                             new Rect(300f * m_fScaleWidth, 180f * m_fScaleHeight, 120f * m_fScaleWidth,
                                 200f * m_fScaleHeight), "市场"))
                     {
-                        StartCoroutine(dosth("materialsMarket", false, click));
+                        StartCoroutine(changeScene("materialsMarket", false, click));
                     }
 
                     if (PlayerPrefs.GetInt("story") > 8 && GUI.Button(
                             new Rect(450f * m_fScaleWidth, 180f * m_fScaleHeight, 120f * m_fScaleWidth,
                                 200f * m_fScaleHeight), "药店"))
                     {
-                        StartCoroutine(dosth("drugShop", false, click));
+                        StartCoroutine(changeScene("drugShop", false, click));
                     }
 
                     if (PlayerPrefs.GetInt("story") >= 5 && GUI.Button(
                             new Rect(600f * m_fScaleWidth, 180f * m_fScaleHeight, 120f * m_fScaleWidth,
                                 200f * m_fScaleHeight), "木匠店"))
                     {
-                        StartCoroutine(dosth("carpentryShop", false, click));
+                        StartCoroutine(changeScene("carpentryShop", false, click));
                     }
 
                     if (GUI.Button(
@@ -492,11 +492,11 @@ public class topUI : MonoBehaviour
                         // rentShop.
                         if (PlayerPrefs.GetInt("story") == 1)
                         {
-                            StartCoroutine(dosth("story1", false, click));
+                            StartCoroutine(changeScene("story1", false, click));
                         }
                         else
                         {
-                            StartCoroutine(dosth("rentShop", false, click));
+                            StartCoroutine(changeScene("rentShop", false, click));
                         }
                     }
                 }
@@ -516,7 +516,7 @@ public class topUI : MonoBehaviour
                             new Rect(400f * m_fScaleWidth, 200f * m_fScaleHeight, 180f * m_fScaleWidth,
                                 180f * m_fScaleHeight), "探索"))
                     {
-                        StartCoroutine(dosth("greenForestStageList", false, click));
+                        StartCoroutine(changeScene("greenForestStageList", false, click));
                     }
                 }
 
@@ -532,7 +532,7 @@ public class topUI : MonoBehaviour
                             new Rect(20f * m_fScaleWidth, 100f * m_fScaleHeight, 200f * m_fScaleWidth,
                                 50f * m_fScaleHeight), "去卖装备"))
                     {
-                        StartCoroutine(dosth("market", false, click));
+                        StartCoroutine(changeScene("market", false, click));
                     }
                 }
 
@@ -542,7 +542,7 @@ public class topUI : MonoBehaviour
                             new Rect(20f * m_fScaleWidth, 100f * m_fScaleHeight, 200f * m_fScaleWidth,
                                 60f * m_fScaleHeight), "会见老板"))
                     {
-                        StartCoroutine(dosth("story1", false, click));
+                        StartCoroutine(changeScene("story1", false, click));
                     }
                 }
 
@@ -571,7 +571,7 @@ public class topUI : MonoBehaviour
                                 {
                                     // This call passes no sound, so AudioSource.clip is null and
                                     // no click plays.
-                                    StartCoroutine(dosth("story1", false));
+                                    StartCoroutine(changeScene("story1", false));
                                 }
                             }
 
@@ -583,7 +583,7 @@ public class topUI : MonoBehaviour
                                         50f * m_fScaleHeight),
                                     "木匠店的礼物"))
                             {
-                                StartCoroutine(dosth("story1", false, click));
+                                StartCoroutine(changeScene("story1", false, click));
                             }
 
                             break;
@@ -593,7 +593,7 @@ public class topUI : MonoBehaviour
                                         50f * m_fScaleHeight),
                                     "继续工作"))
                             {
-                                StartCoroutine(dosth("story1", false, click));
+                                StartCoroutine(changeScene("story1", false, click));
                             }
 
                             break;
@@ -613,7 +613,7 @@ public class topUI : MonoBehaviour
                                 }
                                 else
                                 {
-                                    StartCoroutine(dosth("story1", false, click));
+                                    StartCoroutine(changeScene("story1", false, click));
                                 }
                             }
 
@@ -625,7 +625,7 @@ public class topUI : MonoBehaviour
                             new Rect(20f * m_fScaleWidth, 60f * m_fScaleHeight, 250f * m_fScaleWidth,
                                 50f * m_fScaleHeight), "关于找工作的事"))
                     {
-                        StartCoroutine(dosth("story1", true, click));
+                        StartCoroutine(changeScene("story1", true, click));
                     }
                 }
 
@@ -635,7 +635,7 @@ public class topUI : MonoBehaviour
                             new Rect(20f * m_fScaleWidth, 100f * m_fScaleHeight, 200f * m_fScaleWidth,
                                 50f * m_fScaleHeight), "去买装备"))
                     {
-                        StartCoroutine(dosth("weaponShop", false, click));
+                        StartCoroutine(changeScene("weaponShop", false, click));
                     }
                 }
 
@@ -647,7 +647,7 @@ public class topUI : MonoBehaviour
                                 new Rect(800f * m_fScaleWidth, 480f * m_fScaleHeight, 150f * m_fScaleWidth,
                                     60f * m_fScaleHeight), "离开"))
                         {
-                            StartCoroutine(dosth("worldmap"));
+                            StartCoroutine(changeScene("worldmap"));
                         }
                     }
                     else if (Application.loadedLevelName == "forest_stage1" ||
@@ -659,7 +659,7 @@ public class topUI : MonoBehaviour
                         {
                             // Fleeing a forest stage returns to "forest_2" and resets
                             // playerConfig.stage to 1.
-                            StartCoroutine(dosth("forest_2", false));
+                            StartCoroutine(changeScene("forest_2", false));
                             playerConfig.stage = 1;
                         }
                     }
@@ -669,7 +669,7 @@ public class topUI : MonoBehaviour
                                 new Rect(800f * m_fScaleWidth, 480f * m_fScaleHeight, 150f * m_fScaleWidth,
                                     60f * m_fScaleHeight), "逃走"))
                         {
-                            StartCoroutine(dosth("worldmap"));
+                            StartCoroutine(changeScene("worldmap"));
                             playerConfig.stage = 1;
                         }
                     }
@@ -681,7 +681,7 @@ public class topUI : MonoBehaviour
                                 new Rect(800f * m_fScaleWidth, 480f * m_fScaleHeight, 150f * m_fScaleWidth,
                                     60f * m_fScaleHeight), "离开"))
                         {
-                            StartCoroutine(dosth("kuerCity", false, click));
+                            StartCoroutine(changeScene("kuerCity", false, click));
                         }
                     }
                     else if (Application.loadedLevelName == "market" ||
@@ -691,7 +691,7 @@ public class topUI : MonoBehaviour
                                 new Rect(800f * m_fScaleWidth, 480f * m_fScaleHeight, 150f * m_fScaleWidth,
                                     60f * m_fScaleHeight), "离开"))
                         {
-                            StartCoroutine(dosth("kuerCity", false, click));
+                            StartCoroutine(changeScene("kuerCity", false, click));
                         }
                     }
                     else if (Application.loadedLevelName == "rentShop")
@@ -700,7 +700,7 @@ public class topUI : MonoBehaviour
                                 new Rect(800f * m_fScaleWidth, 480f * m_fScaleHeight, 150f * m_fScaleWidth,
                                     60f * m_fScaleHeight), "离开"))
                         {
-                            StartCoroutine(dosth("kuerCity", false, click));
+                            StartCoroutine(changeScene("kuerCity", false, click));
                         }
                     }
                     else if (Application.loadedLevelName == "greenForest")
@@ -709,7 +709,7 @@ public class topUI : MonoBehaviour
                                 new Rect(800f * m_fScaleWidth, 480f * m_fScaleHeight, 150f * m_fScaleWidth,
                                     60f * m_fScaleHeight), "返回"))
                         {
-                            StartCoroutine(dosth("worldMap", true, click));
+                            StartCoroutine(changeScene("worldMap", true, click));
                         }
                     }
                     else if (Application.loadedLevelName == "greenForestStageList")
@@ -718,7 +718,7 @@ public class topUI : MonoBehaviour
                                 new Rect(800f * m_fScaleWidth, 480f * m_fScaleHeight, 150f * m_fScaleWidth,
                                     60f * m_fScaleHeight), "离开"))
                         {
-                            StartCoroutine(dosth("greenForest", false, click));
+                            StartCoroutine(changeScene("greenForest", false, click));
                         }
                     }
                     else if (Application.loadedLevelName != "home" && Application.loadedLevelName != "kuerCity" &&
@@ -1424,7 +1424,7 @@ public class topUI : MonoBehaviour
         // takes effect immediately.
         m_fScaleWidth = Mathf.Round(Screen.width) / m_fScreenWidth;
         m_fScaleHeight = Mathf.Round(Screen.height) / m_fScreenHeight;
-        // While dosth fades the music out, volume goes from 0.9 to 0 over about 0.77 s (1 / 1.3),
+        // While changeScene fades the music out, volume goes from 0.9 to 0 over about 0.77 s (1 / 1.3),
         // e.g. 0.45 at 0.385 s. nextTime is taken once on the first frame of the fade.
         if (mCheck)
         {
@@ -1498,7 +1498,7 @@ public class topUI : MonoBehaviour
     /// scene. Static so it can be started from anywhere, but it still needs a running MonoBehaviour
     /// to drive it.
     /// </summary>
-    public static System.Collections.IEnumerator dosth(string sences, bool musicCheck = true,
+    public static System.Collections.IEnumerator changeScene(string sences, bool musicCheck = true,
         AudioClip sound = null)
     {
         Camera.main.SendMessage("fadeOut");
@@ -1788,7 +1788,7 @@ public class topUI : MonoBehaviour
         dayAtferDay();
         PlayerPrefs.SetInt("rentDay", PlayerPrefs.GetInt("rentDay") - 1);
         playerConfig.eventId.Clear();
-        StartCoroutine(dosth("home", true, click));
+        StartCoroutine(changeScene("home", true, click));
     }
 
     /// <summary>
@@ -1797,6 +1797,6 @@ public class topUI : MonoBehaviour
     /// </summary>
     private void gotoworld()
     {
-        StartCoroutine(dosth("worldmap", true, click));
+        StartCoroutine(changeScene("worldmap", true, click));
     }
 }
