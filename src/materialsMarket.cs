@@ -33,7 +33,7 @@ public class materialsMarket : MonoBehaviour {
 	void Start(){
 		npcTalk = "这里是卖材料的地方";
 		
-		loadWeapon();
+		loadMaterial();
 		
 		vSliderValue = 0;
 		// Seven 50-unit rows fit in view; more rows give the slider range.
@@ -74,14 +74,14 @@ public class materialsMarket : MonoBehaviour {
 		if(!sellMode){
 			if(GUI.Button (new Rect(430*m_fScaleWidth,418*m_fScaleHeight,500*m_fScaleWidth,60*m_fScaleHeight),"出售")){
 				
-			    sellWeapon();
+			    sellMaterial();
 				
 			}//endif
 		}else{
 			// RepeatButton fires each frame while held, so bulk mode sells one unit per repaint or
 			// input event.
 			if(GUI.RepeatButton (new Rect(430*m_fScaleWidth,418*m_fScaleHeight,500*m_fScaleWidth,60*m_fScaleHeight),"批量出售")){
-				sellWeapon();
+				sellMaterial();
 			}//endif
 		}//endif
 		
@@ -117,7 +117,7 @@ public class materialsMarket : MonoBehaviour {
 		
 	}//function Update
 	
-	void loadWeapon(){
+	void loadMaterial(){
 		
 		string text = PlayerPrefs.GetString("material");
 		string[] s = text.Split('#');
@@ -129,12 +129,12 @@ public class materialsMarket : MonoBehaviour {
 			selectionStrings[i] = items.itemName+" 售价:"+items.sell+"z 拥有"+s[i]+"个";
 		}//endfor
 		
-	}//endfunction loadWeapon
+	}//endfunction loadMaterial
 	
 	/// <summary>
 	/// Sells one unit of the selected material; with no row selected (-1) nothing is sold.
 	/// </summary>
-	void sellWeapon(){
+	void sellMaterial(){
 		
 		string text = PlayerPrefs.GetString("material");
 		string[] s = text.Split('#');
@@ -148,13 +148,13 @@ public class materialsMarket : MonoBehaviour {
 			
 			s[selectionGridInt] = num.ToString();
 			text = string.Empty;
-			// Rewrites with the trailing "#" that loadWeapon's Length-1 loop expects.
+			// Rewrites with the trailing "#" that loadMaterial's Length-1 loop expects.
 			for(int i=0;i<s.Length-1;i++){
 				text += s[i]+"#";
 			}//endfor
 			PlayerPrefs.SetString("material", text);
 			
-			loadWeapon();
+			loadMaterial();
 		
 		}else{
 			
@@ -172,6 +172,6 @@ public class materialsMarket : MonoBehaviour {
 				npcTalk = "再怎么卖也是卖不出东西来的";}
 		}//endIF
 		
-	}//endfunction sellWeapon
+	}//endfunction sellMaterial
 	
 }//class materialsMarket    

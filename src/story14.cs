@@ -54,7 +54,7 @@ public class story14 : MonoBehaviour
 		GUI.Label (new Rect (Screen.width / 2 - 290, Screen.height - 110, 590, 100), printText);
 		
 		if (GUI.Button (new Rect (Screen.width - 110, 10, 100, 30), "跳过剧情")) {
-			goBattle ();
+			goStory15 ();
 		}
 	}
 	
@@ -72,7 +72,7 @@ public class story14 : MonoBehaviour
 					// finished, because j caught up with i.
 					textChange ();
 				} else {
-					goBattle ();
+					goStory15 ();
 				}
 			}
 		}
@@ -99,9 +99,9 @@ public class story14 : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// The name is kept, but this method moves to the story15 scene through topUI.changeScene.
+	/// Moves to the story15 scene through topUI.changeScene.
 	/// </summary>
-	void goBattle ()
+	void goStory15 ()
 	{
 		// The "story15" string must match that scene's name.
 		StartCoroutine (topUI.changeScene ("story15", true, null));

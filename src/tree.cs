@@ -66,8 +66,8 @@ public class tree : MonoBehaviour {
 						string[] materialNum = materialString.Split(new char[] { '#' });
 						// Field 3 of the '#'-joined "material" string holds the wood count;
 						// int.Parse throws if that field is missing or not a number.
-						int itemString = int.Parse(materialNum[3])+getNum;
-						materialNum[3] = itemString.ToString();
+						int wood = int.Parse(materialNum[3])+getNum;
+						materialNum[3] = wood.ToString();
 						materialString=string.Empty;
 						// The string ends in '#', so Split leaves an empty last element; stopping
 						// at Length-1 keeps exactly one trailing '#'.
@@ -85,8 +85,8 @@ public class tree : MonoBehaviour {
 
 						string materialString = PlayerPrefs.GetString("material");
 						string[] materialNum = materialString.Split(new char[] { '#' });
-						int itemString = int.Parse(materialNum[3])+getNum;
-						materialNum[3] = itemString.ToString();
+						int wood = int.Parse(materialNum[3])+getNum;
+						materialNum[3] = wood.ToString();
 						materialString=string.Empty;
 						for(int i=0;i<materialNum.Length-1;i++){
 							materialString = materialString+materialNum[i]+"#";
