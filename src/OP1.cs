@@ -16,7 +16,7 @@ public class OP1 : MonoBehaviour {
 	
 	bool txtValue;
 	
-	float a;
+	float alpha;
 	
 	bool setAPPT;
 	
@@ -43,7 +43,7 @@ public class OP1 : MonoBehaviour {
 		
 		GUI.skin.box.fontSize = (int)Mathf.Round(30*m_fScaleWidth);
 		
-		GUI.color =  new Color (1, 1, 1, a);
+		GUI.color =  new Color (1, 1, 1, alpha);
 		
 		GUI.Box(new Rect(0 * m_fScaleWidth, 500 * m_fScaleHeight, 960 * m_fScaleWidth, 50 * m_fScaleHeight),txt);
 		if(GUI.Button(new Rect(0 * m_fScaleWidth, 0 * m_fScaleHeight, 100 * m_fScaleWidth, 50 * m_fScaleHeight), "跳过")){
@@ -53,10 +53,10 @@ public class OP1 : MonoBehaviour {
 	
 	void Update(){
 		if(txtValue){
-			a = Mathf.Lerp(1,0,(Time.time - nextTime)* 1f);
+			alpha = Mathf.Lerp(1,0,(Time.time - nextTime)* 1f);
 		}
 		else {
-			a = Mathf.Lerp(0,1,(Time.time - nextTime)* 1f);
+			alpha = Mathf.Lerp(0,1,(Time.time - nextTime)* 1f);
 		}
 		
 		// A new caption restarts the fade-in from alpha 0.
@@ -69,7 +69,7 @@ public class OP1 : MonoBehaviour {
 		
 		
 		// An exact comparison works because Lerp clamps at 1 once a second has passed.
-		if(!txtValue && a == 1){
+		if(!txtValue && alpha == 1){
 			if(!setAPPT){
 				appTime = Time.time;
 				setAPPT = true;

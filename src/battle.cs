@@ -169,8 +169,8 @@ void OnGUI()
 	     if(items.itemClass == 2){
 		 if (GUI.Button(new Rect(330.0f *m_fScaleWidth ,(150+i*65) *m_fScaleHeight ,300.0f *m_fScaleWidth ,60.0f *m_fScaleHeight ),items.itemName + "" + drugGet[i] + "瓶") && int.Parse(drugGet[i]) > 0){
 		  playerConfig.dmg = true;
-	      int aa = int.Parse(drugGet[i]) - 1;
-	      drugGet[i] = aa.ToString();
+	      int count = int.Parse(drugGet[i]) - 1;
+	      drugGet[i] = count.ToString();
 		  drug = "";
 		  // Reusing i for the rebuild leaves it at Length-1, so the outer loop also ends after one
 		  // potion is drunk.
@@ -346,17 +346,17 @@ nextTime = Time.time + shakeSpeed;
 	    // The integer Random.Range excludes the top value, so this gives 1 or 2.
 	    itemNum = Random.Range (1,3);
 		}
-		string aa = PlayerPrefs.GetString("material");
-		string[] bb = aa.Split("#"[0]);
-	    int cc = int.Parse(bb[n - 1]) + itemNum;
-	    bb[n - 1] = cc.ToString();
-	    aa = "";
+		string material = PlayerPrefs.GetString("material");
+		string[] materials = material.Split("#"[0]);
+	    int count = int.Parse(materials[n - 1]) + itemNum;
+	    materials[n - 1] = count.ToString();
+	    material = "";
 	     // The stored string ends with '#', so the last split element is empty. It is skipped and
 	     // the trailing '#' is written back.
-	     for(int i = 0 ; i < bb.Length - 1 ; i ++) {
-	     aa = aa + bb[i]  + "#";
+	     for(int i = 0 ; i < materials.Length - 1 ; i ++) {
+	     material = material + materials[i]  + "#";
 	     }
-	    PlayerPrefs.SetString("material", aa);
+	    PlayerPrefs.SetString("material", material);
 		items.id(1000 + n);
 		}
 	// The exp and the drop are saved before the 3-second exit coroutine starts.

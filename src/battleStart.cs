@@ -124,12 +124,12 @@ public class battleStart : MonoBehaviour {
 	private void DestroyAnimation(){
 		CharacterMove.moveCheck = false;
 		// Alpha reaches 0 after about 0.67 s; Lerp clamps, so the equality test below holds.
-		float t1 = Mathf.Lerp(1f,0f,(Time.time - nextTime) * 1.5f);
-		r.color = new Color(1,1,1,t1);
+		float alpha = Mathf.Lerp(1f,0f,(Time.time - nextTime) * 1.5f);
+		r.color = new Color(1,1,1,alpha);
 		if(destoryMod != null){
-			r2.color = new Color(1,1,1,t1);
+			r2.color = new Color(1,1,1,alpha);
 		}
-		if(t1 == 0){
+		if(alpha == 0){
 			Destroy(gameObject);
 			if(destoryMod != null){
 				Destroy(destoryMod);

@@ -45,16 +45,16 @@ public class getItem : MonoBehaviour {
 		topUI.tipFloat=true;
 	}
 	public static void Drug(int ID,int getNum){
-		string Drug = PlayerPrefs.GetString ("drug");
-		string[] drugSplit=Drug.Split('#');
+		string drug = PlayerPrefs.GetString ("drug");
+		string[] drugSplit=drug.Split('#');
 		// Potion counts use the same layout, with ID 2001 at slot 0.
 		int newgetNum=int.Parse(drugSplit[ID-2001])+getNum;
 		drugSplit[ID-2001]=newgetNum.ToString();
-		Drug=string.Empty;
+		drug=string.Empty;
 		for(int i=0;i<drugSplit.Length-1;i++){
-			Drug=Drug+drugSplit[i]+"#";
+			drug=drug+drugSplit[i]+"#";
 		}
-		PlayerPrefs.SetString("drug",Drug);
+		PlayerPrefs.SetString("drug",drug);
 		items.id(ID);
 		topUI.tipsTips="得到"+getNum+"个"+items.itemName;
 		topUI.tipFloat=true;

@@ -138,21 +138,21 @@ public class market : MonoBehaviour {
 					armorID = 0;
 					
 					//删除点选部分
-					System.Collections.ArrayList helloes_array=new System.Collections.ArrayList(s);
-					helloes_array.RemoveAt(selectionGridInt);
-					s=(string[])helloes_array.ToArray(typeof(string));
+					System.Collections.ArrayList weaponList=new System.Collections.ArrayList(s);
+					weaponList.RemoveAt(selectionGridInt);
+					s=(string[])weaponList.ToArray(typeof(string));
 					
 					string have_wear = PlayerPrefs.GetString("wear");
-					string[] aa = have_wear.Split('#');
+					string[] wear = have_wear.Split('#');
 					// If the sold weapon lay before the worn one, the worn weapon's ordinal drops
 					// by one; for example worn 3 with 1 weapon before gives worn 2.
-					if(weaponTotal<int.Parse(aa[0]) && items.itemClass == 0){
-						aa[0] = (int.Parse(aa[0])-1).ToString();
+					if(weaponTotal<int.Parse(wear[0]) && items.itemClass == 0){
+						wear[0] = (int.Parse(wear[0])-1).ToString();
 					}//endif
-					if(armorTotal<int.Parse(aa[1])&& items.itemClass == 1){
-						aa[1] = (int.Parse(aa[1])-1).ToString();
+					if(armorTotal<int.Parse(wear[1])&& items.itemClass == 1){
+						wear[1] = (int.Parse(wear[1])-1).ToString();
 					}//endif
-					PlayerPrefs.SetString("wear", aa[0]+"#"+aa[1]);
+					PlayerPrefs.SetString("wear", wear[0]+"#"+wear[1]);
 					
 					text = string.Empty;
 					// Rebuilds the list with a trailing "#", which every reader here relies on by
@@ -274,7 +274,7 @@ public class market : MonoBehaviour {
 		
 		string have_wear=PlayerPrefs.GetString("wear");
 		print(have_wear);
-		string[] aa=have_wear.Split('#');
+		string[] wear=have_wear.Split('#');
 		
 		text= PlayerPrefs.GetString("weapon");
 		s=text.Split('#');
@@ -296,7 +296,7 @@ public class market : MonoBehaviour {
 				armorID ++;
 			}//endif
 			
-			if(weaponID == int.Parse(aa[0]) && items.itemClass == 0){
+			if(weaponID == int.Parse(wear[0]) && items.itemClass == 0){
 				weaponSell ++;
 				
 				items.id(int.Parse(s[i]));
@@ -305,7 +305,7 @@ public class market : MonoBehaviour {
 				selectionStrings[i]=items.itemName+" [当前穿戴的]";
 				
 				cantSell = cantSell+i+"#";
-			}else if(armorID == int.Parse(aa[1]) && items.itemClass == 1){
+			}else if(armorID == int.Parse(wear[1]) && items.itemClass == 1){
 				armorSell ++;
 				
 				items.id(int.Parse(s[i]));
@@ -361,11 +361,11 @@ public class market : MonoBehaviour {
 		
 		string[] s =gains.Split('#');
 		for(int a=0;a<s.Length-1;a++){
-			string[] s2 = s[a].Split(',');
+			string[] entry = s[a].Split(',');
 			
-			if(s2[0]==itemID){
+			if(entry[0]==itemID){
 				
-				rate = float.Parse(s2[1], CultureInfo.InvariantCulture);
+				rate = float.Parse(entry[1], CultureInfo.InvariantCulture);
 				
 				break;
 			}else{
@@ -385,10 +385,10 @@ public class market : MonoBehaviour {
 			saveGains = gains;
 			s =saveGains.Split('#');
 			for(int a=0;a<s.Length-1;a++){
-				string[] s2 = s[a].Split(',');
+				string[] entry = s[a].Split(',');
 					
-				if(s2[0]==sellID){
-					saveRate = float.Parse(s2[1], CultureInfo.InvariantCulture)-0.02f;
+				if(entry[0]==sellID){
+					saveRate = float.Parse(entry[1], CultureInfo.InvariantCulture)-0.02f;
 					if(saveRate < 0.1f){
 						saveRate = 0.1f;
 					}//endIF
@@ -398,12 +398,12 @@ public class market : MonoBehaviour {
 			
 			saveGains=string.Empty;
 			for(int a=0;a<s.Length-1;a++){
-				string[] s2 = s[a].Split(',');
-				if(s2[0]==sellID){
-					s2[1] = saveRate.ToString(CultureInfo.InvariantCulture);
+				string[] entry = s[a].Split(',');
+				if(entry[0]==sellID){
+					entry[1] = saveRate.ToString(CultureInfo.InvariantCulture);
 				}//endIF
-				saveGains += s2[0]+",";
-				saveGains += s2[1]+"#";
+				saveGains += entry[0]+",";
+				saveGains += entry[1]+"#";
 			}//endfor
 			
 			gains = saveGains;

@@ -25,8 +25,8 @@ public class rentShop : MonoBehaviour {
 	string[] selectionStrings;
 	
 	string[] s;
-	string[] s2;
-	string[] s3;
+	string[] request;
+	string[] stock;
 	
 	float vSliderValue = 0.0f;   
 	Vector3 mousePoint = Vector3.zero;//触控板   
@@ -40,7 +40,7 @@ public class rentShop : MonoBehaviour {
 	int repeat;
 	
 	string text;
-	string text2;
+	string stockText;
 	
 	void Start(){
 		npcTalk = "交房租";
@@ -55,10 +55,10 @@ public class rentShop : MonoBehaviour {
 		vSliderValue = 0;
 		sliderMax = (selectionStrings.Length-7)*50;
 		for(i=0;i<=selectionStrings.Length-1;i++){
-			s2 = s[i].Split(',');
-			task.id(int.Parse(s2[0]));
+			request = s[i].Split(',');
+			task.id(int.Parse(request[0]));
 			items.id(task.itemID);
-			selectionStrings[i] = "提供"+items.itemName+" 剩余"+s2[1]+"天";
+			selectionStrings[i] = "提供"+items.itemName+" 剩余"+request[1]+"天";
 			
 		}//endfor
 		
@@ -104,8 +104,8 @@ public class rentShop : MonoBehaviour {
 			GUI.Box(new Rect(400*m_fScaleWidth,60*m_fScaleHeight,490*m_fScaleWidth,310*m_fScaleHeight),string.Empty);
 			for(i=0;i<=selectionStrings.Length-1;i++){
 				if(selectionGridInt == i){
-					s2 = s[i].Split(',');
-					task.id(int.Parse(s2[0]));
+					request = s[i].Split(',');
+					task.id(int.Parse(request[0]));
 					items.id(task.itemID);
 					
 					GUI.Label(new Rect(420*m_fScaleWidth,80*m_fScaleHeight,470*m_fScaleWidth,280*m_fScaleHeight),"描述");
@@ -118,12 +118,12 @@ public class rentShop : MonoBehaviour {
 					// Class 4 items are counted in "material" from id 1001, classes 2 and 3 in
 					// "drug" from id 2001.
 					if(items.itemClass == 4){
-						s3 = PlayerPrefs.GetString("material").Split('#');
-						repeat = int.Parse(s3[task.itemID-1001]);
+						stock = PlayerPrefs.GetString("material").Split('#');
+						repeat = int.Parse(stock[task.itemID-1001]);
 					}//endif
 					if(items.itemClass == 2 || items.itemClass == 3){
-						s3 = PlayerPrefs.GetString("drug").Split('#');
-						repeat = int.Parse(s3[task.itemID-2001]);
+						stock = PlayerPrefs.GetString("drug").Split('#');
+						repeat = int.Parse(stock[task.itemID-2001]);
 					}//endif
 					
 					GUI.Label(new Rect(420*m_fScaleWidth,300*m_fScaleHeight,470*m_fScaleWidth,280*m_fScaleHeight),"现有"+repeat+"个");
@@ -136,12 +136,12 @@ public class rentShop : MonoBehaviour {
 			if(repeat>0){
 				if(GUI.Button(new Rect(700*m_fScaleWidth,320*m_fScaleHeight,170*m_fScaleWidth,40*m_fScaleHeight),"交任务")){
 					
-					s2 = s[selectionGridInt].Split(',');
-					task.id(int.Parse(s2[0]));
+					request = s[selectionGridInt].Split(',');
+					task.id(int.Parse(request[0]));
 					
 					if(items.itemClass == 4){
-						s3 = PlayerPrefs.GetString("material").Split('#');
-						int have = int.Parse(s3[task.itemID-1001]);
+						stock = PlayerPrefs.GetString("material").Split('#');
+						int have = int.Parse(stock[task.itemID-1001]);
 						// Holding at least maxNum pays moneyMax, at least minNum pays moneyMin;
 						// fewer than minNum delivers nothing.
 						if(have >= task.maxNum){
@@ -152,20 +152,20 @@ public class rentShop : MonoBehaviour {
 							PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money")+task.moneyMin);
 						}//endif
 						
-						s3[task.itemID-1001] = have.ToString();
+						stock[task.itemID-1001] = have.ToString();
 						
-						text2 = string.Empty;
-						for(i=0;i<s3.Length-1;i++){
-							text2 += s3[i]+"#";
+						stockText = string.Empty;
+						for(i=0;i<stock.Length-1;i++){
+							stockText += stock[i]+"#";
 						}//endfor
 						
-						PlayerPrefs.SetString("material", text2);
-						print(text2);
+						PlayerPrefs.SetString("material", stockText);
+						print(stockText);
 					}//endif
 					
 					if(items.itemClass == 2 || items.itemClass == 3){
-						s3 = PlayerPrefs.GetString("drug").Split('#');
-						int have = int.Parse(s3[task.itemID-2001]);
+						stock = PlayerPrefs.GetString("drug").Split('#');
+						int have = int.Parse(stock[task.itemID-2001]);
 						
 						if(have >= task.maxNum){
 							have -= task.maxNum;
@@ -175,14 +175,14 @@ public class rentShop : MonoBehaviour {
 							PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money")+task.moneyMin);
 						}//endif
 						
-						s3[task.itemID-2001] = have.ToString();
+						stock[task.itemID-2001] = have.ToString();
 						
-						text2 = string.Empty;
-						for(i=0;i<s3.Length-1;i++){
-							text2 += s3[i]+"#";
+						stockText = string.Empty;
+						for(i=0;i<stock.Length-1;i++){
+							stockText += stock[i]+"#";
 						}//endfor
 						
-						PlayerPrefs.SetString("drug", text2);
+						PlayerPrefs.SetString("drug", stockText);
 					}//endif
 					
 				

@@ -35,12 +35,12 @@ public class star : MonoBehaviour {
 		eventIdSave = 0;
         
 		string getEventId = PlayerPrefs.GetString(Application.loadedLevelName+"_star");
-		string [] ss = getEventId.Split('#');
-		for(int sss=0;sss<=ss.Length-1;sss++)
+		string [] ids = getEventId.Split('#');
+		for(int k=0;k<=ids.Length-1;k++)
 		{
-			Debug.Log(ss.Length);
-			int s=int.Parse(ss[sss]);
-			if(s==eventId)
+			Debug.Log(ids.Length);
+			int id=int.Parse(ids[k]);
+			if(id==eventId)
 			{
 				Destroy(gameObject);   //如果获得该宝物，永久不再出来
 			}

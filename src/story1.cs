@@ -35,7 +35,7 @@ public class story1 : MonoBehaviour {
 	private float m_fScreenHeight = 540;
 	private float m_fScaleWidth;
 	private float m_fScaleHeight;
-	string[] tmp;
+	string[] line;
 	/// <summary>
 	/// Set by a click while typing. TypeText checks it after each letter's wait and stops early.
 	/// </summary>
@@ -55,7 +55,7 @@ public class story1 : MonoBehaviour {
 	
 	/// <summary>
 	/// Each entry in Text is "speaker#text". An empty speaker (leading '#') is narration: no
-	/// portrait and no name box. Every entry needs a '#', because textChange reads tmp[1].
+	/// portrait and no name box. Every entry needs a '#', because textChange reads line[1].
 	/// </summary>
 	void Start() {
 		// Mutes the camera's music source up front. The fades in Update still write volume on
@@ -294,40 +294,40 @@ public class story1 : MonoBehaviour {
 		textChange();
 	}
 	/// <summary>
-	/// Redrawn every GUI event from tmp, the split of the current line. Portraits are chosen by
-	/// exact speaker name, and several names can share one portrait.
+	/// Redrawn every GUI event from line, the current entry split into speaker and text. Portraits
+	/// are chosen by exact speaker name, and several names can share one portrait.
 	/// </summary>
 	void OnGUI(){
 		GUI.skin = talkSkin;
 		// Font scales with width. For example, at 1920 wide the scale is 2, so the size is 60.
 		GUI.skin.label.fontSize = (int)Mathf.Round(30 * m_fScaleWidth);
 		GUI.skin.box.fontSize = (int)Mathf.Round(30 * m_fScaleWidth);
-		if (tmp[0] == "亚布力") {
+		if (line[0] == "亚布力") {
 			// The y positions use the width scale too, so layouts match the reference only at a
 			// 16:9 aspect.
 			GUI.Label(new Rect(0 * m_fScaleWidth, 80 * m_fScaleWidth, 800 * m_fScaleWidth, 800 * m_fScaleHeight), new GUIContent(character[0]));
 		}
-		if (tmp[0] == "妮可" || tmp[0] == "侍应") {
+		if (line[0] == "妮可" || line[0] == "侍应") {
 			GUI.Label(new Rect(0 * m_fScaleWidth, 80 * m_fScaleWidth, 800 * m_fScaleWidth, 800 * m_fScaleHeight), new GUIContent(character[1]));
 		}
-		if (tmp[0] == "中年男人" || tmp[0] == "郭巴") {
+		if (line[0] == "中年男人" || line[0] == "郭巴") {
 			GUI.Label(new Rect(0 * m_fScaleWidth, 80 * m_fScaleWidth, 800 * m_fScaleWidth, 800 * m_fScaleHeight), new GUIContent(character[2]));
 		}
-		if (tmp[0] == "木匠" || tmp[0] == "欧克斯") {
+		if (line[0] == "木匠" || line[0] == "欧克斯") {
 			GUI.Label(new Rect(0 * m_fScaleWidth, 80 * m_fScaleWidth, 800 * m_fScaleWidth, 800 * m_fScaleHeight), new GUIContent(character[3]));
 		}
-		if(tmp[0] == "艾德"){
+		if(line[0] == "艾德"){
 			GUI.Label(new Rect(0 * m_fScaleWidth, 80 * m_fScaleWidth, 800 * m_fScaleWidth, 800 * m_fScaleHeight), new GUIContent(character[4]));
 		}
-		if(tmp[0] == "艾文"){
+		if(line[0] == "艾文"){
 			GUI.Label(new Rect(0 * m_fScaleWidth, 80 * m_fScaleWidth, 800 * m_fScaleWidth, 800 * m_fScaleHeight), new GUIContent(character[5]));
 		}
-		if(tmp[0] == "柯德尔"){
+		if(line[0] == "柯德尔"){
 			GUI.Label(new Rect(0 * m_fScaleWidth, 80 * m_fScaleWidth, 800 * m_fScaleWidth, 800 * m_fScaleHeight), new GUIContent(character[6]));
 		}
 		// Narration lines have an empty speaker, so no name box is drawn.
-		if (tmp[0] != string.Empty){
-			GUI.Box(new Rect(30* m_fScaleWidth, 300* m_fScaleWidth, 200* m_fScaleWidth, 50* m_fScaleHeight), tmp[0]);
+		if (line[0] != string.Empty){
+			GUI.Box(new Rect(30* m_fScaleWidth, 300* m_fScaleWidth, 200* m_fScaleWidth, 50* m_fScaleHeight), line[0]);
 		}
 		GUI.Box(new Rect(30 * m_fScaleWidth, 370 * m_fScaleWidth, 900 * m_fScaleWidth, 155 * m_fScaleHeight), string.Empty);
 		GUI.Label(new Rect(40 * m_fScaleWidth, 370 * m_fScaleWidth, 880 * m_fScaleWidth, 155 * m_fScaleHeight), printText);
@@ -449,7 +449,7 @@ public class story1 : MonoBehaviour {
 			if (i == j) {
 				doBreak = true;
 				printText = string.Empty;
-				printText = tmp[1];
+				printText = line[1];
 			} else {
 				// Advance to the next line. doBreak must be cleared before the new typing run
 				// starts, or it would stop after the first letter.
@@ -647,9 +647,9 @@ public class story1 : MonoBehaviour {
 	/// Splits the current line into speaker and text and starts typing from an empty string.
 	/// </summary>
 	void textChange() {
-		tmp = Text[i].Split('#');
+		line = Text[i].Split('#');
 		word = string.Empty;
-		word = tmp[1];
+		word = line[1];
 		printText = string.Empty;
 		StartCoroutine(TypeText());
 	}

@@ -76,16 +76,16 @@ public class weaponShop : MonoBehaviour {
 			}
 			else
 			{
-				int w=UnityEngine.Random.Range(1,6);
-				if(w==1)
+				int rand=UnityEngine.Random.Range(1,6);
+				if(rand==1)
 					npcTalk="你确定你钱带够了？";
-				if(w==2)
+				if(rand==2)
 					npcTalk="有钱才卖你！";
-				if(w==3)
+				if(rand==3)
 					npcTalk="去把钱带够吧，欠钱不卖的";
-				if(w==4)
+				if(rand==4)
 					npcTalk="你没钱了，你还是先去挣点钱吧";
-				if(w==5)
+				if(rand==5)
 					npcTalk="可怜的年轻人，身无分文还买什么武器啊";
 					
 			}
@@ -119,16 +119,16 @@ public class weaponShop : MonoBehaviour {
 		{
 			selectionGridIntSave=selectionGridInt;
 			repeat=0;
-			int a=UnityEngine.Random.Range(1,6);
-			if(a==1)
+			int rand=UnityEngine.Random.Range(1,6);
+			if(rand==1)
 				npcTalk="准备买这个？";
-			if(a==2)
+			if(rand==2)
 				npcTalk="这件也不错哦";
-			if(a==3)
+			if(rand==3)
 				npcTalk="嗯，好眼光！";
-			if(a==4)
+			if(rand==4)
 				npcTalk="不要把钱都花光哦";
-			if(a==5)
+			if(rand==5)
 				npcTalk="这是非常好的装备";
 			for(i=0;i<= (s.Length-1);i++)
 			{

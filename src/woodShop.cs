@@ -80,16 +80,16 @@ public class woodShop : MonoBehaviour {
 			}
 			else
 			{
-				int w=UnityEngine.Random.Range(1,6);
-				if(w==1)
+				int rand=UnityEngine.Random.Range(1,6);
+				if(rand==1)
 					npcTalk="你的钱并不够呢，哈哈哈";
-				if(w==2)
+				if(rand==2)
 					npcTalk="看看你的钱够吗";
-				if(w==3)
+				if(rand==3)
 					npcTalk="看来钱不够啊";
-				if(w==4)
+				if(rand==4)
 					npcTalk="说来好像并没有足够的钱";
-				if(w==5)
+				if(rand==5)
 					npcTalk="嘛，等钱够了再来买吧";
 			}
 		}
@@ -149,16 +149,16 @@ public class woodShop : MonoBehaviour {
 		if(selectionGridIntSave!=selectionGridInt)
 		{
 			selectionGridIntSave=selectionGridInt;
-			int w=UnityEngine.Random.Range(1,6);
-			if(w==1)
+			int rand=UnityEngine.Random.Range(1,6);
+			if(rand==1)
 				npcTalk="好的，这个卖";
-			if(w==2)
+			if(rand==2)
 				npcTalk="买完就快点走吧";
-			if(w==3)
+			if(rand==3)
 				npcTalk="不讲价看好直接买";
-			if(w==4)
+			if(rand==4)
 				npcTalk="还需要买什么吗";
-			if(w==5)
+			if(rand==5)
 				npcTalk="谢谢惠顾";
 		}
 		}
