@@ -31,7 +31,7 @@ public class battleStart : MonoBehaviour {
 		}
 		// Covers low player levels; this fallback yields 1 to 3.
 		if(monsterLevel <= 0){
-			monsterLevel = (int)Random.Range(1, 4);
+			monsterLevel = Random.Range(1, 4);
 		}
 		// Numbers encounters in Awake order; Start resets the counter so the next scene load
 		// counts from 1 again.

@@ -78,7 +78,7 @@ public class carpentryShop : MonoBehaviour {
 				selectionGridIntSave = -1;//使武器信息重新加载
 			}else{
 				// Integer Random.Range excludes the upper bound, so ran is 1 to 5.
-				int   ran  =  (int)Random.Range(1,6);
+				int   ran  =  Random.Range(1,6);
 				if(ran == 1){
 					npcTalk = "你确定你钱带够了？";
 				}
@@ -122,7 +122,7 @@ public class carpentryShop : MonoBehaviour {
 		if(selectionGridIntSave != selectionGridInt){
 			selectionGridIntSave = selectionGridInt;
 			repeat = 0;
-			int   ran  =  (int)Random.Range(1,6);
+			int   ran  =  Random.Range(1,6);
 			if(ran == 1){
 				npcTalk = "准备买这个？";
 			}

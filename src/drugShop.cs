@@ -81,7 +81,7 @@ public class drugShop : MonoBehaviour {
 				selectionGridIntSave = -1;//使药品信息重新加载
 			}else{
 				// Integer Random.Range excludes the upper bound, so ran is 1 to 5.
-				int   ran  =  (int)Random.Range(1,6);
+				int   ran  =  Random.Range(1,6);
 				if(ran == 1){
 					npcTalk = "我这里是卖药不是送你药";
 				}
@@ -126,7 +126,7 @@ public class drugShop : MonoBehaviour {
 		if(selectionGridIntSave != selectionGridInt){
 			selectionGridIntSave = selectionGridInt;
 			repeat = 0;
-			int   ran  =  (int)Random.Range(1,6);
+			int   ran  =  Random.Range(1,6);
 			if(ran == 1){
 				npcTalk = "好的，这个卖";
 			}

@@ -29,7 +29,7 @@ public class forest_stage2 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		m_fScaleWidth=Mathf.Round((float)(Screen.width))/m_fScreenWidth;//計算出當前屏幕在設計分辨率中縮放的比例
-		m_fScaleHeight=Mathf.Round((float)(Screen.height))/m_fScreenHeight;
+		m_fScaleWidth=Mathf.Round(Screen.width)/m_fScreenWidth;//計算出當前屏幕在設計分辨率中縮放的比例
+		m_fScaleHeight=Mathf.Round(Screen.height)/m_fScreenHeight;
 	}
 }

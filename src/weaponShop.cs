@@ -92,8 +92,8 @@ public class weaponShop : MonoBehaviour {
 		}
 		}
 		void Update(){
-		m_fScaleWidth=Mathf.Round((float)(Screen.width))/m_fScreenWidth;					//计算出当前屏幕在设计分辨率中缩放的比例
-		m_fScaleHeight=Mathf.Round((float)(Screen.height))/m_fScreenHeight;
+		m_fScaleWidth=Mathf.Round(Screen.width)/m_fScreenWidth;					//计算出当前屏幕在设计分辨率中缩放的比例
+		m_fScaleHeight=Mathf.Round(Screen.height)/m_fScreenHeight;
 		if(Input.GetMouseButtonDown(0))
 		{
 			mousePoint.y = Input.mousePosition.y; 
