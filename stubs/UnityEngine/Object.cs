@@ -226,6 +226,6 @@ namespace UnityEngine
 
 namespace UnityEngine.UI
 {
-	// Eight files import this namespace and use nothing of it.
+	// Twenty files import this namespace and use nothing of it.
 	internal static class empty { }
 }
