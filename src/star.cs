@@ -34,8 +34,7 @@ public class star : MonoBehaviour {
 	void Start () {
 		eventIdSave = 0;
         
-		string getEventId = PlayerPrefs.GetString(Application.loadedLevelName+"_star");
-		string [] ids = getEventId.Split('#');
+		string [] ids = PlayerPrefs.GetString(Application.loadedLevelName+"_star").Split('#');
 		for(int k=0;k<=ids.Length-1;k++)
 		{
 			Debug.Log(ids.Length);
